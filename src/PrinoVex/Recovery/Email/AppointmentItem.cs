@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
-using Redemption;
 
 namespace PrinoVex.Recovery.Email
 {

@@ -568,7 +568,7 @@ namespace PrinoVex.Recovery.Email
                         DataTable p_Attachments, DataTable p_Recipients)
         {
             initialize();
-            this.m_IsDeleted = true;
+            this.m_IsDeleted = false;
 
             this.m_msgID = p_msgID;
             this.m_msgDataRowObj = p_objDataRow;

@@ -388,6 +388,7 @@ namespace PrinoVex.Recovery.Email
 
                         // True is returned only when subfolder links were built. A folder with a
                         // parent but no subfolders returns false.
+                        m_HasSubFolder = true;
                         return true;
                     }
                 }

@@ -2,6 +2,7 @@ using System;
 
 using System.Data;
 using System.Collections;
+using System.Text;
 
 #pragma warning disable CS0649
 
@@ -187,6 +188,89 @@ namespace PrinoVex.Recovery.Email
         }
 
 
+
+        /// <summary>
+        /// Unpacks a compressed RTF body: "LZFu" data through the 4096-byte dictionary that starts
+        /// with the standard RTF prefix, "MELA" data as stored. Any other header gives an empty
+        /// text and false; data that runs short gives the text unpacked so far and false.
+        /// </summary>
+        protected bool lzfuDecoder(byte[] p_compressed, out string p_rtf)
+        {
+            const string LZFU_PREFIX = "{\\rtf1\\ansi\\mac\\deff0\\deftab720{\\fonttbl;}{\\f0\\fnil \\froman \\fswiss \\fmodern \\fscript \\fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\\colortbl\\red0\\green0\\blue0\r\n\\par \\pard\\plain\\f0\\fs20\\b\\i\\u\\tab\\tx";
+            p_rtf = string.Empty;
+            try
+            {
+                lzfuheader header;
+                header.cbSize = BitConverter.ToUInt32(p_compressed, 0);
+                header.cbRawSize = BitConverter.ToUInt32(p_compressed, 4);
+                header.dwMagic = BitConverter.ToUInt32(p_compressed, 8);
+                header.dwCRC = BitConverter.ToUInt32(p_compressed, 12);
+                byte[] output = new byte[header.cbRawSize];
+                int outPos = 0;
+                if (header.dwMagic == 0x414C454D)
+                {
+                    Array.Copy(p_compressed, 16, output, 0, output.Length);
+                    outPos = output.Length;
+                }
+                else if (header.dwMagic == 0x75465A4C)
+                {
+                    byte[] dictionary = new byte[4096];
+                    int writePos = Encoding.ASCII.GetBytes(LZFU_PREFIX, 0, LZFU_PREFIX.Length, dictionary, 0);
+                    // cbSize counts the bytes after itself.
+                    int inEnd = (int)Math.Min(p_compressed.Length, header.cbSize + 4);
+                    int inPos = 16;
+                    bool done = false;
+                    while (!done && inPos < inEnd)
+                    {
+                        int control = p_compressed[inPos++];
+                        for (int bit = 0; bit < 8 && !done && inPos < inEnd; bit++)
+                        {
+                            int offset = writePos;
+                            int length = 1;
+                            // A set bit is a big-endian reference: 12-bit dictionary offset and
+                            // 4-bit length less 2. A reference to the write position ends the data.
+                            if ((control & (1 << bit)) != 0)
+                            {
+                                if (inPos + 1 >= inEnd)
+                                    break;
+                                int reference = (p_compressed[inPos] << 8) | p_compressed[inPos + 1];
+                                inPos += 2;
+                                offset = reference >> 4;
+                                length = (reference & 0xF) + 2;
+                                if (offset == writePos)
+                                {
+                                    done = true;
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                dictionary[writePos] = p_compressed[inPos++];
+                            }
+                            for (int i = 0; i < length; i++)
+                            {
+                                byte b = dictionary[(offset + i) & 0xFFF];
+                                dictionary[writePos] = b;
+                                writePos = (writePos + 1) & 0xFFF;
+                                if (outPos < output.Length)
+                                    output[outPos++] = b;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    return false;
+                }
+                p_rtf = Encoding.GetEncoding("iso-8859-1").GetString(output, 0, outPos);
+                return outPos == output.Length;
+            }
+            catch (Exception)
+            {
+                p_rtf = string.Empty;
+                return false;
+            }
+        }
 
         #endregion methods
 

@@ -117,476 +117,554 @@ namespace PrinoVex.Recovery.Email
         #endregion
 
         #region Properties
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int _Reserved4
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m__Reserved4; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m__Reserved4 = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int _Reserved5
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m__Reserved5; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m__Reserved5 = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AlternateRecipientAllowed
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_AlternateRecipientAllowed; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_AlternateRecipientAllowed = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AutoForwarded
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_AutoForwarded; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_AutoForwarded = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string BCC
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_BCC; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_BCC = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string BillingInformation
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_BillingInformation; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_BillingInformation = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Body
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Body; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Body = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int BodyFormat
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_BodyFormat; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_BodyFormat = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Categories
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Categories; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Categories = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string CC
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_CC; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_CC = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Color
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Color; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Color = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Companies
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Companies; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Companies = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Contacts
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Contacts; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Contacts = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ConversationIndex
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ConversationIndex; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ConversationIndex = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ConversationTopic
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ConversationTopic; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ConversationTopic = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime CreationTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_CreationTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_CreationTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime DeferredDeliveryTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_DeferredDeliveryTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_DeferredDeliveryTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool DeleteAfterSubmit
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_DeleteAfterSubmit; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_DeleteAfterSubmit = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool DownloadPictures
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_DownloadPictures; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_DownloadPictures = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string EntryID
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EntryID; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EntryID = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ExpiryTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ExpiryTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ExpiryTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Flags
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Flags; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Flags = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime FlagDueBy
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_FlagDueBy; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_FlagDueBy = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int FlagIcon
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_FlagIcon; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_FlagIcon = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string FlagRequest
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_FlagRequest; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_FlagRequest = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int FlagStatus
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_FlagStatus; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_FlagStatus = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Height
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Height; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Height = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool HidePaperClip
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_HidePaperClip; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_HidePaperClip = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string HTMLBody
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_HTMLBody; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_HTMLBody = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Importance
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Importance; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Importance = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int InternetCodepage
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_InternetCodepage; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_InternetCodepage = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime LastModificationTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_LastModificationTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_LastModificationTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Left
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Left; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Left = value; }
         }
         /// <summary>
         /// Reads and writes the base class's m_IPMClass field. It starts as "IPM.StickyNote" and is
         /// replaced by the "IPM Class" column when that column has a value.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string MessageClass
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_IPMClass; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_IPMClass = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Mileage
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Mileage; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Mileage = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Modified
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Modified; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Modified = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool NoAging
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_NoAging; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_NoAging = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OriginatorDeliveryReportRequested
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_OriginatorDeliveryReportRequested; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_OriginatorDeliveryReportRequested = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int OutlookInternalVersion
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_OutlookInternalVersion; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_OutlookInternalVersion = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string OutlookVersion
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_OutlookVersion; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_OutlookVersion = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Read
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Read; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Read = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ReadReceiptRequested
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReadReceiptRequested; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReadReceiptRequested = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReceivedByEntryID
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReceivedByEntryID; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReceivedByEntryID = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReceivedByName
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReceivedByName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReceivedByName = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReceivedOnBehalfOfEntryID
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReceivedOnBehalfOfEntryID; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReceivedOnBehalfOfEntryID = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReceivedOnBehalfOfName
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReceivedOnBehalfOfName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReceivedOnBehalfOfName = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ReceivedTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReceivedTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReceivedTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool RecipientReassignmentProhibited
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_RecipientReassignmentProhibited; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_RecipientReassignmentProhibited = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ReminderOverrideDefault
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReminderOverrideDefault; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReminderOverrideDefault = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ReminderPlaySound
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReminderPlaySound; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReminderPlaySound = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ReminderSet
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReminderSet; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReminderSet = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReminderSoundFile
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReminderSoundFile; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReminderSoundFile = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ReminderTime
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReminderTime; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReminderTime = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReplyRecipientNames
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ReplyRecipientNames; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ReplyRecipientNames = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string RTFBody
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_RTFBody; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_RTFBody = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SenderEmailAddress
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SenderEmailAddress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SenderEmailAddress = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SenderEmailType
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SenderEmailType; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SenderEmailType = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SenderEntryID
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SenderEntryID; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SenderEntryID = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SenderName
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SenderName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SenderName = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Sensitivity
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Sensitivity; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Sensitivity = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Sent
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Sent; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Sent = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime SentOn
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SentOn; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SentOn = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SentOnBehalfOfEmailAddress
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SentOnBehalfOfEmailAddress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SentOnBehalfOfEmailAddress = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SentOnBehalfOfEmailType
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SentOnBehalfOfEmailType; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SentOnBehalfOfEmailType = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SentOnBehalfOfEntryID
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SentOnBehalfOfEntryID; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SentOnBehalfOfEntryID = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string SentOnBehalfOfName
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_SentOnBehalfOfName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_SentOnBehalfOfName = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Size
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Size; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Size = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Subject
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Subject; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Subject = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Submitted
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Submitted; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Submitted = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string To
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_To; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_To = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Top
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Top; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Top = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UnRead
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_UnRead; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_UnRead = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string VotingOptions
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_VotingOptions; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_VotingOptions = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string VotingResponse
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_VotingResponse; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_VotingResponse = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Width
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Width; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Width = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int TaskMode
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_TaskMode; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_TaskMode = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Priority
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_Priority; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_Priority = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool HasAttachment
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_HasAttachment; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_HasAttachment = value; }
         }
         

@@ -597,11 +597,12 @@ namespace PrinoVex.Recovery.Email
                             bFoundItem = true;
                         }
 
-                        // When the new entry has a higher desc id, the fields are swapped: the
-                        // dictionary entry takes the new values and the old values move to the
-                        // child added below. The main entry therefore keeps the highest desc id
-                        // seen.
-                        if (_objTempNode.DescID < objItem1.DescID)
+                        // When the new entry has a higher desc id, or the same desc id and a
+                        // higher (newer) list id, the fields are swapped: the dictionary entry
+                        // takes the new values and the old values move to the child added below.
+                        // The main entry therefore keeps the newest copy seen, whatever the order
+                        // the pages are read in.
+                        if (_objTempNode.DescID < objItem1.DescID || (_objTempNode.DescID == objItem1.DescID && _objTempNode.ListID < objItem1.ListID))
                         {
                             _objTempUpGradeNodeItem = new BTreeDescLeafNode();
                             _objTempUpGradeNodeItem.DescID = objItem1.DescID;

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using log4net;
-using PrinoVex.Recovery.Utility;
-using PrinoVex.Utils;
 using System.Windows.Forms;
 
 namespace PrinoVex.Recovery.Email

@@ -6,9 +6,9 @@ using System.Diagnostics;
 
 namespace PrinoVex.Recovery.Email
 {
-    [Serializable]
-    public class PSTReader64Bit : PSTReaderManager
+    public partial class PSTReader64Bit : PSTReaderManager
     {
+        private OnItemFound te = null;
         private OnExportProgress tf = null;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -571,12 +571,10 @@ namespace PrinoVex.Recovery.Email
                         {
                             stream.Position = num4;
                             num3 = reader.ReadUInt64();
-                            // A candidate is skipped when the 8-byte value is above p_MaxID or
-                            // when fewer than 9 bytes precede it in the buffer, since the 16-bit
-                            // size field is read from 8 bytes before the match. The left
-                            // comparison of num3 with itself is never true, so p_MinID plays no
-                            // part in the filter.
-                            if (((num3 < num3) || (num3 > p_MaxID)) || ((num4 - 8) <= 0))
+                            // A candidate is skipped when the 8-byte value lies outside p_MinID
+                            // to p_MaxID or when fewer than 9 bytes precede it in the buffer,
+                            // since the 16-bit size field is read from 8 bytes before the match.
+                            if (((num3 < p_MinID) || (num3 > p_MaxID)) || ((num4 - 8) <= 0))
                             {
                                 continue;
                             }

@@ -10,7 +10,6 @@ namespace PrinoVex.Recovery.Email
     using System.Globalization;
 
     using PrinoVex.Recovery;
-    using PrinoVex.Recovery.AttachMan;
 
     public partial class PSTReader64Bit : PSTReaderManager
     {

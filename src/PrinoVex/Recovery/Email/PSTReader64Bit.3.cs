@@ -22,8 +22,7 @@ namespace PrinoVex.Recovery.Email
     /// named by the property id in lower-case hex and are renamed to readable names once a row has
     /// been filled.
     /// </summary>
-    [Serializable]
-    public class PSTReader64Bit : PSTReaderManager
+    public partial class PSTReader64Bit : PSTReaderManager
     {
         #region "x64 reading functions"
         [MethodImpl(MethodImplOptions.NoInlining)]

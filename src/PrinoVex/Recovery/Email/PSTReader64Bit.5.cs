@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using System.Collections;
 using System.IO;
 using System.Text;
-using MailBee.Mime;
 using log4net;
 using System.Diagnostics;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Linq;
-using MailBee.WebDav;
-using PrinoVexConfiguration;
 using PrinoVex.Recovery;
 using PrinoVex.Recovery.Email;
 
@@ -245,6 +242,9 @@ namespace PrinoVex.Recovery.Email
                     && descNodeRecord.Offset + descNodeRecord.Size <= m_fileStream.Length
                     && !readDescBlock(ref listCount, ref blockIndex, ref descNodeRecord, ref nContTblObj))
                     return false;
+                // Kept on the item, as the other readers do, so row data in a sub-node is
+                // decoded the same way as this block.
+                nContTblObj.EnryptionType = blockIndex;
                 BTreeIndexLeafNode descListNodeRecord = new BTreeIndexLeafNode();
                 if (nodeListId > 0 && m_uniqueIndexDictList.TryGetValue(nodeListId, out descListNodeRecord)
                     && descListNodeRecord.Offset + descListNodeRecord.Size <= m_fileStream.Length)
@@ -587,12 +587,12 @@ namespace PrinoVex.Recovery.Email
                                         }
                                         else if (dataEle.RefType == (int)MessageItem.PropertyTag.PT_UNICODE)
                                         {
-                                            body = Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8, dataEle.Data));
+                                            body = Encoding.Unicode.GetString(dataEle.Data);
                                             r[propName] = body;
                                         }
                                         else if (dataEle.RefType == (int)MessageItem.PropertyTag.PT_STRING8)
                                         {
-                                            body = Encoding.Unicode.GetString(dataEle.Data);
+                                            body = Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8, dataEle.Data));
                                             r[propName] = body;
                                         }
                                         else if (dataEle.RefType == (int)MessageItem.PropertyTag.PT_CLSID)

@@ -4,13 +4,11 @@ using System.IO;
 using System.Linq;
 
 #region Project Specific Namespaces
-using PrinoVex.Recovery.AzureStorage;
 #endregion
 
 namespace PrinoVex.Recovery.Email
 {
-    [Serializable]
-    public class PSTReader64Bit:PSTReaderManager
+    public partial class PSTReader64Bit:PSTReaderManager
     {
         #region Private Functions      
         private void readSubnodeIntermediateBlock(ref BTreeIndexLeafNode p_LIDNode, ref MessageItem p_contTblObj)

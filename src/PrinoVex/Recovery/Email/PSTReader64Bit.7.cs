@@ -6,8 +6,7 @@ using System.Windows.Forms;
 
 namespace PrinoVex.Recovery.Email
 {
-    [Serializable]
-    public class PSTReader64Bit : PSTReaderManager
+    public partial class PSTReader64Bit : PSTReaderManager
     {
         #region Mapping BTree
 

@@ -1,5 +1,4 @@
 using System;
-using PrinoVex.Recovery.Core;
 using System.Collections;
 using System.IO;
 using System.Diagnostics;
@@ -141,7 +140,7 @@ namespace PrinoVex.Recovery.Email
 					p_contItemObj.MapRecordNo = idxRecordNo;
 
 				}
-				if (iType == 0x7C8C)
+				if (iType == 0x7CEC)
 				{
 					// object is list array type
 
@@ -502,7 +501,7 @@ namespace PrinoVex.Recovery.Email
 					bFlag = true;
 				}
 				//check for normal encryption.
-				if (!bFlag && (iNoOfProperty == 0xBEEC))
+				if (!bFlag && (iNoOfProperty == 0xBCEC))
 				{
 					p_iEncryption = 0; //NONE
 					bFlag = true;
@@ -512,7 +511,7 @@ namespace PrinoVex.Recovery.Email
 					p_iEncryption = 1; //OUTLOOK
 					bFlag = true;
 				}
-				if (!bFlag && (iNoOfProperty == 0x7C8C))
+				if (!bFlag && (iNoOfProperty == 0x7CEC))
 				{
 					p_iEncryption = 8; //COMPRESSIBLE
 					bFlag = true;
@@ -544,10 +543,7 @@ namespace PrinoVex.Recovery.Email
 						}
 						else
 						{
-							// This test is the same as the one just above, so this branch can only
-							// be reached with a failed match. In that case 7 is always chosen and
-							// 10 is never set here.
-							if (tmpPage[2] == 0xEC && tmpPage[3] == 0xBC)
+							if (tmpPage[2] == 0xEC && tmpPage[3] == 0x7C)
 							{
 								p_iEncryption = 10; //ADDRESS + OUTLOOK
 								bFlag = true;

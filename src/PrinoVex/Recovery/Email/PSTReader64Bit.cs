@@ -2,8 +2,7 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;
-using PrinoVex.Helper;
-using PrinoVex.Recovery.Outlook;
+using System.Linq;
 
 namespace PrinoVex.Recovery.Email
 {
@@ -30,11 +29,19 @@ namespace PrinoVex.Recovery.Email
         private ArrayList m_arrSIBlockMarkLst;
         private ArrayList m_allFolderIDList;
         private ArrayList m_allMessageList;
-        private static byte[] m_arrCompressibleEncryption;
+        private static byte[] m_arrCompressibleEncryption = m_mpbbCrypt.Skip(512).ToArray();
         private static byte[] m_arrHighEncryption1;
         private static byte[] m_arrHighEncryption2;
-        public override event OnItemFound ItemFound;
-        public override event OnExportProgress ExportProgress;
+        public override event OnItemFound ItemFound
+        {
+            add { te += value; }
+            remove { te -= value; }
+        }
+        public override event OnExportProgress ExportProgress
+        {
+            add { tf += value; }
+            remove { tf -= value; }
+        }
         public AdvSettings AdvSettingsObj
         {
             set { m_AdvSettingsObj = value; }
@@ -210,11 +217,11 @@ namespace PrinoVex.Recovery.Email
                     readNameToIDMapping(ref descObj);
                 }
                 //Events to Get Progress
-                if (ItemFound != null)
+                if (te != null)
                 {
                     // Progress up to 35 percent covers the setup, and the remaining 65 percent is
                     // spread over the items.
-                    ItemFound(35,0);
+                    te(35,0);
                 }
 
                 // Only the single descriptor with this id is read here, not every entry in the
@@ -248,14 +255,14 @@ namespace PrinoVex.Recovery.Email
                         // Page bytes are dropped after the row is added, so the item does not keep
                         // the raw file data in memory.
                         contItemObj.ByteArrPages = null;
-                        if (ItemFound != null)
+                        if (te != null)
                         {
                             iMailCounter = iMailCounter + 1;
                             // Maps the item count onto the range 35 to 100. For example, with 200
                             // descriptors, the 100th item gives 35 + 6500/200 = 67. Integer
                             // division rounds down.
                             iPerc = 35 + (iMailCounter * 65 / m_uniqueDescDictList.Count);
-                            ItemFound(iPerc, 0);
+                            te(iPerc, 0);
                         }
                     }
                     catch (Exception ex)
@@ -267,10 +274,10 @@ namespace PrinoVex.Recovery.Email
                     }
                 }
 
-                if (ItemFound != null)
+                if (te != null)
                 {
                     iPerc = 100;
-                    ItemFound(iPerc,0);
+                    te(iPerc,0);
                 }
                 // Column names are mapped to their actual names before the columns are reordered,
                 // so the reorder works on the final names.
@@ -313,9 +320,9 @@ namespace PrinoVex.Recovery.Email
                     readNameToIDMapping(ref descObj);
                 }
                 //Events to Get Progress
-                if (ItemFound != null)
+                if (te != null)
                 {
-                    ItemFound(35,0);
+                    te(35,0);
                 }
                 // Every descriptor in the dictionary is visited, whatever its type, and each one
                 // gets its own MessageItem.
@@ -348,13 +355,13 @@ namespace PrinoVex.Recovery.Email
                             readListBlock(ref iPos, ref indexListObj, ref contItemObj);
                         }
                         contItemObj.ByteArrPages = null;
-                        if (ItemFound != null)
+                        if (te != null)
                         {
                             iContactCounter = iContactCounter + 1;
                             // Same 35-to-100 scaling as in mail recovery. Items skipped earlier do
                             // not count, so progress can stay below 100 until the final report.
                             iPerc = 35 + (iContactCounter * 65 / m_uniqueDescDictList.Count);
-                            ItemFound(iPerc,0);
+                            te(iPerc,0);
                         }
                     }
                     catch (Exception ex)
@@ -370,10 +377,10 @@ namespace PrinoVex.Recovery.Email
                 //read actual name for contact as mapped table require
                 getContTblActualName(new DataTable());                
                 reorderContactTblColumn(new DataTable());
-                if (ItemFound != null)
+                if (te != null)
                 {
                     iPerc = 100;
-                    ItemFound(iPerc,0);
+                    te(iPerc,0);
                 }                
                 //
                 m_objLogFile.Info("recoverContacts : contact recovered successfully; Contacts found = " + 0);
@@ -499,7 +506,7 @@ namespace PrinoVex.Recovery.Email
                         System.Data.DataTable f_childRecipients=null;
                         System.Data.DataRow f_childdataRowObj=null;
                         f_childRecipients = new System.Data.DataTable();
-                        f_childdataRowObj = f_childRecipients.NewRow();
+                        f_childdataRowObj = new System.Data.DataTable().NewRow();
                         // Each embedded item starts as a mail type, and readDescBlock may change
                         // it to its real type.
                         int iItemType = (int)FileBasedMailItemType.TMAIL;
@@ -513,10 +520,7 @@ namespace PrinoVex.Recovery.Email
                             {
                                 // Nested embedded messages are handled by calling this method
                                 // again, so the nesting depth follows the file's data.
-                                for (int index = 0; index < f_childObj.m_dictEmbeddedMessagesNodes.Count; index++)
-                                {
-                                    f_childObj = recoverEmbeddedAttachments(ref f_childAttachments, f_childObj);
-                                }
+                                f_childObj = recoverEmbeddedAttachments(ref f_childAttachments, f_childObj);
                             }
                         }
                         else
@@ -530,15 +534,13 @@ namespace PrinoVex.Recovery.Email
                                     && ((nodeIndex.Offset) + (nodeIndex.Size)) <= m_fileStream.Length)
                             {
                                 iPos = 0;
-                                if (readDescBlock(ref iItemType,ref iPos, ref nodeIndex, ref f_contItemObj))
+                                f_childObj = new MessageItem();
+                                if (readDescBlock(ref iItemType,ref iPos, ref nodeIndex, ref f_childObj))
                                 {
-                                    ReadDataRowFromMessageItem(ref f_contItemObj, ref f_childdataRowObj);
+                                    ReadDataRowFromMessageItem(ref f_childObj, ref f_childdataRowObj);
                                 }
                             }
                         }
-                        // The child row is stored in the child's own recipient table, and that
-                        // table is passed on with the row to the item constructors.
-                        f_childRecipients.Rows.Add(f_childdataRowObj);
                         object GenericObj=null;
                         // Types with no handler leave the object null. The row is still added,
                         // with a null object and the type number.

@@ -9,7 +9,6 @@ using log4net;
 using log4net.Config;
 
 using PrinoVex.Recovery.Email;
-using PrinoVex.Utility;
 
 namespace PrinoVex.Recovery.Email
 {
@@ -54,6 +53,10 @@ namespace PrinoVex.Recovery.Email
                     {
                         iErrorCounter += 1;
                     }
+                    // The folder's hierarchy (+0xB) and contents (+0xC) tables tell which
+                    // subfolders and items are live; setFolderPath and GetEmailList read them.
+                    readHiearachyFolderBlock(folderID, folderID + 0x0B, ref m_dTblHierarchy);
+                    readContentFolderBlock(folderID, folderID + 0x0C, ref m_dTblEmail);
                     iFolderCounter += 1;
                 }
                 catch (Exception)

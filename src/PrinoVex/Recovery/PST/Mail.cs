@@ -11,13 +11,13 @@ namespace PrinoVex.Recovery.PST
     /// </summary>
     public class Mail
     {
-        internal Email m_objEmail;
+        internal Chilkat.Email m_objEmail;
         public static ILog m_objLogFile = log4net.LogManager.GetLogger("ErrorWarnings");
 
         public Mail()
         {
             // The logging configuration is re-read every time a Mail is built.
-            m_objEmail = new Email();
+            m_objEmail = new Chilkat.Email();
             log4net.Config.XmlConfigurator.Configure();
         }
 

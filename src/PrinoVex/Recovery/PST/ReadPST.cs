@@ -82,10 +82,10 @@ namespace PrinoVex.Recovery.PST
                     if (p_dictFolderPaths.TryGetValue(f.FolderID, out strKeyName))
                     {
                         string p_strFolderPath = strKeyName;
-                        // The "IPMRoot\" prefix is stripped so the tree on disk starts at the
-                        // user-visible top folders. The path is also reported to the UI in this
-                        // form.
-                        string strOriginalPath = p_strFolderPath.Replace("IPMRoot\\", "");
+                        // The "Top of Personal Folders\" prefix of the tree path is stripped so the
+                        // tree on disk starts at the user-visible top folders. The path is also
+                        // reported to the UI in this form.
+                        string strOriginalPath = p_strFolderPath.Replace("Top of Personal Folders\\", "");
 
                         if (this.UpdateFolderPathEvent != null)
                         {
@@ -682,7 +682,10 @@ namespace PrinoVex.Recovery.PST
                                     {
                                         m.MultipleBcc = objMail.BCC;
                                     }
-                                    m.BCC = objMail.BCC;
+                                    else
+                                    {
+                                        m.BCC = objMail.BCC;
+                                    }
                                 }
                             }
                             catch (Exception f_Ex)
@@ -811,12 +814,12 @@ namespace PrinoVex.Recovery.PST
                                         }
                                     }
 
-                                    // The item's code page, if set (not -1), overrides the
+                                    // The item's code page, if set (above 0), overrides the
                                     // declared charset. An empty or "unicode" charset falls back
                                     // to UTF-8. Any other name goes to Encoding.GetEncoding, which
                                     // throws for unknown names, and the HTML body is then left
                                     // empty.
-                                    if (objMail.InternetCodepage != -1)
+                                    if (objMail.InternetCodepage > 0)
                                     {
                                         encoding = System.Text.Encoding.GetEncoding(objMail.InternetCodepage);
                                         m.CharSet = charset;
@@ -1890,7 +1893,10 @@ namespace PrinoVex.Recovery.PST
                                     {
                                         m.MultipleBcc = objMail.BCC;
                                     }
-                                    m.BCC = objMail.BCC;
+                                    else
+                                    {
+                                        m.BCC = objMail.BCC;
+                                    }
                                 }
                             }
                             catch (Exception f_Ex)
@@ -2010,7 +2016,7 @@ namespace PrinoVex.Recovery.PST
 
                                     // Unlike the MSG path, no charset is stored on the PDF model;
                                     // only the decode uses it.
-                                    if (objMail.InternetCodepage != -1)
+                                    if (objMail.InternetCodepage > 0)
                                     {
                                         encoding = System.Text.Encoding.GetEncoding(objMail.InternetCodepage);
                                     }
@@ -2570,7 +2576,7 @@ namespace PrinoVex.Recovery.PST
                             }
                         }
 
-                        if (p_objEdbMail.InternetCodepage != -1)
+                        if (p_objEdbMail.InternetCodepage > 0)
                         {
                             encoding = System.Text.Encoding.GetEncoding(p_objEdbMail.InternetCodepage);
                             p_objEMLMail.Charset = charset;
@@ -2606,29 +2612,34 @@ namespace PrinoVex.Recovery.PST
                 }
                 else if (!string.IsNullOrEmpty(p_objEdbMail.RTFBody))
                 {
-
-                    string currPath = System.Reflection.Assembly.GetEntryAssembly().Location;
-                    System.IO.FileInfo info = new System.IO.FileInfo(currPath);
-                    currPath = currPath.Remove(currPath.IndexOf(info.Name));
-                    currPath = currPath + "temp";
-                    if (!System.IO.Directory.Exists(currPath))
+                    try
                     {
-                        System.IO.Directory.CreateDirectory(currPath);
-                    }
-                    System.IO.StreamWriter tempwriter = new System.IO.StreamWriter(currPath + @"\Temp.rtf");
-                    tempwriter.Write(p_objEdbMail.RTFBody);
-                    tempwriter.Close();
+                        string currPath = System.Reflection.Assembly.GetEntryAssembly().Location;
+                        System.IO.FileInfo info = new System.IO.FileInfo(currPath);
+                        currPath = currPath.Remove(currPath.IndexOf(info.Name));
+                        currPath = currPath + "temp";
+                        if (!System.IO.Directory.Exists(currPath))
+                        {
+                            System.IO.Directory.CreateDirectory(currPath);
+                        }
+                        System.IO.StreamWriter tempwriter = new System.IO.StreamWriter(currPath + @"\Temp.rtf");
+                        tempwriter.Write(p_objEdbMail.RTFBody);
+                        tempwriter.Close();
 
-                    Itenso.Rtf.Converter.Image.IRtfVisualImageAdapter adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, (System.Drawing.Imaging.ImageFormat)settings.ImageFormat);
-                    Itenso.Rtf.IRtfGroup rtfGroup = ParseRtf(currPath + @"\Temp.rtf");
-                    Itenso.Rtf.IRtfDocument doc = InterpretRtf(rtfGroup, adapter);
-                    string htmlBody1 = ConvertHmtl(doc, adapter);
-                    p_objEMLMail.HTMLBody = htmlBody1;
-                    if (System.IO.File.Exists(currPath + @"\Temp.rtf"))
+                        Itenso.Rtf.Converter.Image.IRtfVisualImageAdapter adapter = new RtfVisualImageAdapter(settings.ImageFileNamePattern, (System.Drawing.Imaging.ImageFormat)settings.ImageFormat);
+                        Itenso.Rtf.IRtfGroup rtfGroup = ParseRtf(currPath + @"\Temp.rtf");
+                        Itenso.Rtf.IRtfDocument doc = InterpretRtf(rtfGroup, adapter);
+                        string htmlBody1 = ConvertHmtl(doc, adapter);
+                        p_objEMLMail.HTMLBody = htmlBody1;
+                        if (System.IO.File.Exists(currPath + @"\Temp.rtf"))
+                        {
+                            System.IO.File.Delete(currPath + @"\Temp.rtf");
+                        }
+                    }
+                    catch (Exception f_Ex)
                     {
-                        System.IO.File.Delete(currPath + @"\Temp.rtf");
+                        EmailRecovery.Common.ExceptionLogger.LogError("ReadPST", "EdbMailToEMLMail", f_Ex);
                     }
-
                 }
                 if ((p_objEdbMail.BCC != null) && (p_objEdbMail.BCC.Length > 0))
                 {
