@@ -13,6 +13,18 @@ namespace EmailRecovery
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            if (args.Length > 0 && args[0] == "cdt")
+            {
+                Application.Run(new CDTFrmMain());
+            }
+            if (args.Length > 0 && args[0] == "ost")
+            {
+                Application.Run(new FrmMain());
+            }
+            if (args.Length == 0)
+            {
+                Application.Run(new PrinoVex.Recovery.PST.FrmMain());
+            }
         }
     }
 }

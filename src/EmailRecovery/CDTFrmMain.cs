@@ -44,6 +44,8 @@ namespace EmailRecovery
            " to convert into muliple format such as EML,MSG,PDF,vCard";
 
         private int m_intUserCntrlNo = 1;
+        private int m_intFolderCnt = 0;
+        private int m_intItemCnt = 0;
 
 
        /// <summary>
@@ -60,6 +62,11 @@ namespace EmailRecovery
 
             // Initialize User Cntrl
             InitUserCntrl();
+
+            // The conversion's folders, items and progress feed the summary step.
+            objMainCntrl.UpdateFolderPathEvent += objMainCntrl_UpdateFolderPathEvent;
+            objMainCntrl.UpdateCurrntSubjectEvnt += objMainCntrl_UpdateCurrntSubjectEvnt;
+            objMainCntrl.Status += objMainCntrl_Status;
 
             //To set the title of Application
             Text = ConfigurationManager.AppSettings["AppNameCDT"] + " v" + ConfigurationManager.AppSettings["Version"];
@@ -145,13 +152,13 @@ namespace EmailRecovery
                 PrinoVex.Recovery.PST.ProfileReader r = new PrinoVex.Recovery.PST.ProfileReader();
                 PrinoVex.Recovery.PST.Profile[] profiles = r.ReadRegisteryForOutlookProfiles();
 
-                if (profiles.Length > 0)
+                if (profiles != null && profiles.Length > 0)
                 {
                     for (int i = 0; i < profiles.Length; i++)
                     {
                         try
                         {
-                            String pst = profiles[i].PSTFiles[i].ToString();
+                            String pst = profiles[i].PSTFiles[0].ToString();
                             FileInfo f = new FileInfo(pst);
 
                             objCDTUserCntrl.labelFileCreationDate.Text = f.CreationTime.ToLongDateString();
@@ -201,9 +208,8 @@ namespace EmailRecovery
                         // Step 1 to 2. The picker is hidden, not removed, so going back can show
                         // it again with its paths and labels unchanged.
                         panelUserControl.Controls[0].Visible = false;
-                        // The counter is raised before the source check. The else branch below
-                        // returns without lowering it, so a refused step leaves it at 2 with only
-                        // the picker shown.
+                        // The counter is raised before the source check; the else branch below
+                        // lowers it again when the step is refused.
                         m_intUserCntrlNo++;
                         objMainCntrl.Dock = DockStyle.Fill;
 
@@ -244,10 +250,12 @@ namespace EmailRecovery
                         else
                         {
                             // No source is chosen, so the tree control is taken back out. The
-                            // panel then holds only the picker, and the next click tries step 2
-                            // again.
+                            // panel then holds only the picker under step 1's title, and the next
+                            // click tries step 2 again.
                             panelUserControl.Controls.Remove(objMainCntrl);
                             panelUserControl.Controls[0].Visible = true;
+                            m_intUserCntrlNo--;
+                            labelTitle.Text = m_strMainCntrlTitle;
                             Util.ShowAlert("CoreDataTree", m_strApplicationName, "Please select the Outlook (.PST file) first.", PrinoVex.Gadgets.Choice.OK, IconType.WARNING);
                             return;
 
@@ -457,9 +465,64 @@ namespace EmailRecovery
             }
         }        
 
+        /// <summary>
+        /// Converts the checked folders into the chosen format and destination. The summary's
+        /// counts start from zero and follow the conversion.
+        /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
+            try
+            {
+                m_intFolderCnt = 0;
+                m_intItemCnt = 0;
+                objCDTSummaryCntrl.lblFolderCnt.Text = "0";
+                objCDTSummaryCntrl.lbelTotalCnt.Text = "0";
+                objCDTSummaryCntrl.progressBarOverwall.Value = 0;
+                objCDTSummaryCntrl.labelPercentage.Text = "0%";
+                objMainCntrl.RecoverAs(objCDTOptionControl.m_strOutputFormat, objCDTOptionControl.m_strPathDestination, objCDTOptionControl.m_strNamingConvention);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Fatal(ex.Message);
+                m_objLogFile.Fatal(ex.StackTrace);
+            }
+        }
 
+        /// <summary>
+        /// Raised by the conversion worker for each folder it converts.
+        /// </summary>
+        private void objMainCntrl_UpdateFolderPathEvent(string p_strPath)
+        {
+            Invoke(new MethodInvoker(delegate
+            {
+                objCDTSummaryCntrl.lbelCurrentFolderPath.Text = p_strPath;
+                objCDTSummaryCntrl.lblFolderCnt.Text = (++m_intFolderCnt).ToString();
+            }));
+        }
+
+        /// <summary>
+        /// Raised by the conversion worker for each item it writes.
+        /// </summary>
+        private void objMainCntrl_UpdateCurrntSubjectEvnt(string p_strSubject)
+        {
+            Invoke(new MethodInvoker(delegate
+            {
+                objCDTSummaryCntrl.lblCurrentSubject.Text = p_strSubject;
+                objCDTSummaryCntrl.lbelTotalCnt.Text = (++m_intItemCnt).ToString();
+            }));
+        }
+
+        /// <summary>
+        /// Only the summary step shows progress, so the scan's reports and the idle report after a
+        /// conversion leave the bar as it is.
+        /// </summary>
+        private void objMainCntrl_Status(object sender, PrinoVex.Recovery.PST.StatusEventArgs e)
+        {
+            if (m_intUserCntrlNo == 4 && e.StatusPercent > 0)
+            {
+                objCDTSummaryCntrl.progressBarOverwall.Value = e.StatusPercent;
+                objCDTSummaryCntrl.labelPercentage.Text = e.StatusPercent + "%";
+            }
         }
     }
 }

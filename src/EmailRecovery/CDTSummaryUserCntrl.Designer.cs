@@ -225,14 +225,14 @@ namespace EmailRecovery
 
         private System.Windows.Forms.TableLayoutPanel TabelLayOutMain;
         private System.Windows.Forms.GroupBox groupBoxStus;
-        private System.Windows.Forms.Label labelPercentage;
-        private System.Windows.Forms.ProgressBar progressBarOverwall;
+        internal System.Windows.Forms.Label labelPercentage;
+        internal System.Windows.Forms.ProgressBar progressBarOverwall;
         private System.Windows.Forms.Label labelProgressBar;
         private System.Windows.Forms.GroupBox groupBoxStatus;
-        private System.Windows.Forms.Label lbelTotalCnt;
-        private System.Windows.Forms.Label lblFolderCnt;
-        private System.Windows.Forms.Label lblCurrentSubject;
-        private System.Windows.Forms.Label lbelCurrentFolderPath;
+        internal System.Windows.Forms.Label lbelTotalCnt;
+        internal System.Windows.Forms.Label lblFolderCnt;
+        internal System.Windows.Forms.Label lblCurrentSubject;
+        internal System.Windows.Forms.Label lbelCurrentFolderPath;
         private System.Windows.Forms.Label labelTotalItemCnt;
         private System.Windows.Forms.Label labelFolderCnt;
         private System.Windows.Forms.Label labelSubject;

@@ -46,19 +46,20 @@ namespace EmailRecovery
             try
             {
                 // Choosing the default profile turns off manual browsing and clears the manual
-                // path. The text change that follows raises no event, because the handler skips
-                // empty text.
+                // path, the browsed one too. The text change that follows raises no event, because
+                // the handler skips empty text.
                 if (radioBtnDefaultOutlook.Checked)
                 {
                     btnBrowse.Enabled = false;
                     textBoxSrcPSTPath.Enabled = false;
                     textBoxSrcPSTPath.Text = "";
+                    m_strPathSource = null;
                     textBoxDefaultPSTPath.Enabled = true;
                     //Get the PST details of the default Outlook profile
                     PrinoVex.Recovery.PST.ProfileReader r = new PrinoVex.Recovery.PST.ProfileReader();
                     PrinoVex.Recovery.PST.Profile[] profiles = r.ReadRegisteryForOutlookProfiles();
 
-                    if (profiles.Length > 0)
+                    if (profiles != null && profiles.Length > 0)
                     {
                         for (int i = 0; i < profiles.Length; i++)
                         {
@@ -67,7 +68,7 @@ namespace EmailRecovery
                                 // Each profile that fails, for example one with no file or a
                                 // missing file, is logged and skipped. The labels keep the last
                                 // values that were read without error.
-                                String pst = profiles[i].PSTFiles[i].ToString();
+                                String pst = profiles[i].PSTFiles[0].ToString();
                                 FileInfo f = new FileInfo(pst);
 
                                 labelFileCreationDate.Text = f.CreationTime.ToLongDateString();

@@ -588,6 +588,11 @@ namespace EmailRecovery
             // 
             this.exportThread.WorkerSupportsCancellation = true;
             // 
+            // exportThreadAsMSG
+            // 
+            this.exportThreadAsMSG.DoWork += new System.ComponentModel.DoWorkEventHandler(this.exportThreadAsMSG_DoWork);
+            this.exportThreadAsMSG.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.exportThreadAsMSG_RunWorkerCompleted);
+            // 
             // FrmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);

@@ -1,6 +1,8 @@
 #region Using directives
 
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Web;
 using System.Web.Mail;
@@ -15,17 +17,11 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using PrinoVex.Recovery.Email;
 using PrinoVex.UIFramework;
-using PrinoVex.WebUpdate;
 using PrinoVex.License;
 using PrinoVex.Gadgets;
-using PrinoVex.SupportSender;
-using EmailRecovery.Generics;
 using PrinoVex.Recovery.PST;
-using PrinoVex.Export.Email;
 using log4net;
 using log4net.Config;
-using PrinoVex.Recovery.Email.MSOutlook;
-using PrinoVex.Export.Email.MSOutlook;
 
 
 
@@ -51,6 +47,11 @@ namespace EmailRecovery
         private string m_StrFilePath = null;
         private string m_StrExportFilePath = null;
         private string m_StrExportFolderPath = null;
+        /// <summary>
+        /// The checked folders and their tree paths, gathered by totalSelectedItems for export.
+        /// </summary>
+        private ArrayList m_arrExportFolders = new ArrayList();
+        private Dictionary<long, string> m_dictExportFolderPaths = new Dictionary<long, string>();
         /// <summary>
         /// These readers are static, so they are shared by every instance of the form. The scan
         /// thread closes and replaces the generic reader.
@@ -372,6 +373,7 @@ namespace EmailRecovery
 
             try
             {
+                pstReaderGenericObj.GetIPMRoot(out pRootFolderObj);
                 for (i = 0; null != pRootFolderObj && pRootFolderObj.GetFolder(i, out pTmpFolderObj) && (i < pRootFolderObj.TotalRecoverableSubfolders); i++)
                 {
                     if (null != pTmpFolderObj)
@@ -424,7 +426,7 @@ namespace EmailRecovery
 
                 if (null != pTopOfPersonalFolderObj)
                 {
-                    rootNode.Text = pTmpFolderObj.Name;
+                    rootNode.Text = pTopOfPersonalFolderObj.Name;
                     rootNode.Tag = pTopOfPersonalFolderObj;
                 }
 
@@ -688,12 +690,14 @@ namespace EmailRecovery
                 if (null == pFolderObj)
                     return false;
 
-                // Only checked folders add their items to m_iTotalItems. Unchecked folders are
-                // still descended into when a checked node lies somewhere below them. The total is
-                // not reset here, so the caller must zero it before the first call.
+                // Only checked folders add their items to m_iTotalItems and themselves to the export
+                // list. Unchecked folders are still descended into when a checked node lies somewhere
+                // below them. Nothing is reset here, so the caller must clear them before the first call.
                 if (parentNode.Checked)
                 {
                     m_iTotalItems += pFolderObj.TotalRecoverableEmails;
+                    m_arrExportFolders.Add(pFolderObj);
+                    m_dictExportFolderPaths[pFolderObj.FolderID] = parentNode.FullPath;
                 }
 
                 iCounter = 0;
@@ -1014,6 +1018,81 @@ namespace EmailRecovery
 
         private void recoverAsMSGToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (m_bWorkInProgressFlag)
+            {
+                Util.ShowAlert("PrinoVex OST Recovery", "Another work in progress, Please wait till it finish.");
+                return;
+            }
+
+            if (!m_bRecoverFlag || null == pstReaderGenericObj)
+            {
+                Util.ShowAlert("PrinoVex OST Recovery", "Pls Scan OST file prior to export.");
+                return;
+            }
+
+            FolderBrowserDialog fDialog = new FolderBrowserDialog();
+            fDialog.Description = "Select destination folder";
+            fDialog.ShowNewFolderButton = true;
+            if (fDialog.ShowDialog() == DialogResult.OK)
+            {
+                m_StrExportFolderPath = fDialog.SelectedPath;
+                recoverAsMSG();
+            }
+            fDialog.Dispose();
+        }
+
+        /// <summary>
+        /// Starts converting the checked folders to .msg files under m_StrExportFolderPath.
+        /// </summary>
+        private void recoverAsMSG()
+        {
+            m_bWorkInProgressFlag = true;
+            disableAllControls();
+            progressStatusLabel.Text = "Recovering as MSG...";
+            exportThreadAsMSG.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// This runs on the worker thread. Each checked folder is written by ReadPST into a folder
+        /// named after the OST file; the demo writes only the first items of each folder.
+        /// </summary>
+        private void exportThreadAsMSG_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                m_iTotalItems = 0;
+                m_arrExportFolders.Clear();
+                m_dictExportFolderPaths.Clear();
+                totalSelectedItems(folderTree.Nodes[0]);
+                if (m_arrExportFolders.Count == 0)
+                {
+                    m_strDisplayMsg = "Please select folder to recover.";
+                    return;
+                }
+
+                m_strExportRootDir = Path.Combine(m_StrExportFolderPath, Path.GetFileNameWithoutExtension(m_StrFilePath));
+                ReadPST convertorObj = new ReadPST();
+                convertorObj.SetValues("MSG", "Subject", m_strExportRootDir);
+                foreach (PrinoVex.Recovery.Email.Folder pFolderObj in m_arrExportFolders)
+                {
+                    convertorObj.IterateFolder(pFolderObj, m_dictExportFolderPaths);
+                }
+                m_strDisplayMsg = "Recovery completed successfully. MSG files are saved in " + m_strExportRootDir;
+            }
+            catch (Exception oException)
+            {
+                m_objLogFile.Fatal(oException.Message);
+                m_objLogFile.Fatal(oException.StackTrace);
+                m_strDisplayMsg = "Failed to Recover : " + oException.Message;
+            }
+        }
+
+        private void exportThreadAsMSG_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            m_bWorkInProgressFlag = false;
+            enableAllControls();
+            progressStatusLabel.Text = "Ready";
+            Util.ShowAlert("PrinoVex OST Recovery", m_strDisplayMsg);
         }
 
         #endregion
@@ -1037,7 +1116,8 @@ namespace EmailRecovery
             {
                 iCounter = 0;
                 scanThread.CancelAsync();
-                pstReaderGenericObj.Stop = true; 
+                if (null != pstReaderGenericObj)
+                    pstReaderGenericObj.Stop = true; 
                 
                 while (scanThread.CancellationPending && iCounter < 60)
                 {
@@ -1538,6 +1618,7 @@ namespace EmailRecovery
                 sp.Show();
                 sp.Opacity = 1;
                 sp.Update();
+                Application.DoEvents();
                 Thread.Sleep(500 * 6);
                 sp.Close();
             }

@@ -21,8 +21,9 @@ namespace EmailRecovery.Tests
     {
         const string ListFolder = "dev_age_apache_org";
 
-        /// <summary>Opens the file, finds the folder below the IPM root, maps its ID to its tree path
-        /// (under "Top of Personal Folders") and converts it; returns the output root.</summary>
+        /// <summary>Opens the file, finds the folder below the top folder, maps its ID to its tree path
+        /// (under "Top of Personal Folders", as MainControl's tree has it) and converts it; returns
+        /// the output root.</summary>
         static string Export(string file, string folderName, string option, string naming = "Subject")
         {
             PSTReaderManager.Init(10);
@@ -30,10 +31,11 @@ namespace EmailRecovery.Tests
             string path = Path.Combine(TestData.Dir, file);
             Assert.True(PSTReaderManager.CheckFileFormat(path, out reader));
             Assert.True(reader.Open(path, false, false));
-            Folder root;
+            Folder root, top;
             reader.GetIPMRoot(out root);
+            for (int i = 0; root.GetFolder(i, out top) && top.FolderID != 0x8022; i++) { }
             var paths = new Dictionary<long, string>();
-            Folder folder = Find(root, folderName, "Top of Personal Folders", paths);
+            Folder folder = Find(top, folderName, "Top of Personal Folders", paths);
             string dest = NewDir();
             ReadPST convertor = new ReadPST();
             convertor.SetValues(option, naming, dest);
@@ -68,7 +70,7 @@ namespace EmailRecovery.Tests
             List<MimeMessage> mails = Directory.GetFiles(Path.Combine(dest, ListFolder), "*.eml").Select(f => MimeMessage.Load(f)).ToList();
             Assert.Equal(10, mails.Count);
             Assert.All(mails, m => { Assert.NotEmpty(m.Subject); Assert.NotEmpty(m.From); Assert.NotEmpty(m.TextBody.Trim()); });
-            MimeMessage mail = mails.Single(m => m.Subject.Contains("How to install Apache Age 1.4.0 on Ubuntu"));
+            MimeMessage mail = mails.Single(m => m.Subject.StartsWith("_I_ How to install Apache Age 1.4.0 on Ubuntu"));
             Assert.Equal("git@apache.org", mail.From.Mailboxes.Single().Address);
             Assert.Equal("dev@age.apache.org", mail.To.Mailboxes.Single().Address);
             Assert.Equal(new DateTimeOffset(2023, 12, 27, 4, 1, 22, TimeSpan.Zero), mail.Date);
@@ -81,7 +83,7 @@ namespace EmailRecovery.Tests
             string[] files = Directory.GetFiles(Path.Combine(Export("mailing-list.pst", ListFolder, "MSG"), ListFolder), "*.msg");
 
             Assert.Equal(10, files.Length);
-            using (Storage.Message msg = new Storage.Message(files.Single(f => f.Contains("How to install Apache Age 1.4.0"))))
+            using (Storage.Message msg = new Storage.Message(files.Single(f => Path.GetFileName(f).StartsWith("_I_ How to install Apache Age 1.4.0"))))
             {
                 Assert.Equal("git@apache.org", msg.Sender.Email);
                 Assert.Contains("dev@age.apache.org", msg.GetEmailRecipients(RecipientType.To, false, false));
@@ -95,7 +97,7 @@ namespace EmailRecovery.Tests
             string[] files = Directory.GetFiles(Path.Combine(Export("mailing-list.pst", ListFolder, "PDF"), ListFolder), "*.pdf");
 
             Assert.Equal(10, files.Length);
-            PdfDocument pdf = PdfReader.Open(files.Single(f => f.Contains("How to install Apache Age 1.4.0")), PdfDocumentOpenMode.Import);
+            PdfDocument pdf = PdfReader.Open(files.Single(f => Path.GetFileName(f).StartsWith("_I_ How to install Apache Age 1.4.0")), PdfDocumentOpenMode.Import);
             Assert.True(pdf.PageCount >= 1);
             Assert.Contains("How to install Apache Age 1.4.0", pdf.Info.Title);
         }
@@ -106,8 +108,8 @@ namespace EmailRecovery.Tests
             const string folder = "連絡先 (Contact dedicated)";
             string dest = Export("contacts.pst", folder, "VCARD");
 
-            string card = File.ReadAllText(Directory.GetFiles(dest, "*.vcf", SearchOption.AllDirectories).Single());
-            Assert.StartsWith("BEGIN:VCARD\r\nVERSION:3.0\r\n", card);
+            string card = File.ReadAllText(Directory.GetFiles(Path.Combine(dest, folder), "*.vcf").Single());
+            Assert.StartsWith("BEGIN:VCARD\r\nVERSION:3.0\r\nN:イグザンプル;コム;ドット;Mr.;殿\r\n", card);
             Assert.Contains("ORG:My work company", card);
             Assert.Contains("EMAIL;TYPE=INTERNET,PREF:test@example.com\r\n", card);
             Assert.Contains("TEL;TYPE=WORK,VOICE:06-0001-0002\r\n", card);
@@ -145,6 +147,21 @@ namespace EmailRecovery.Tests
                 .Invoke(convertor, new object[] { item, pstItemType.ITEM_TYPE_EmailItem, dir });
             using (Storage.Message msg = new Storage.Message(Path.Combine(dir, "Menu.msg")))
                 Assert.Equal(2, msg.Recipients.Count(r => r.Type == RecipientType.Bcc));
+        }
+
+        /// <summary>An RTF-only body whose conversion fails (the test host has no entry assembly
+        /// for the temp folder) still leaves the .eml.</summary>
+        [Fact]
+        public void KeepsTheEmlWhenTheRtfStepFails()
+        {
+            EmailItem item = new EmailItem(1, new DataTable().NewRow(), null, null);
+            item.Subject = "Rtf";
+            item.RTFBody = @"{\rtf1\ansi Hello\par}";
+            string path = Path.Combine(NewDir(), "rtf");
+
+            Mail mail = new Mail();
+            Assert.True(ReadPST.EdbMailToEMLMail(ref item, ref mail, path));
+            Assert.Equal("Rtf", MimeMessage.Load(path + ".eml").Subject);
         }
     }
 }

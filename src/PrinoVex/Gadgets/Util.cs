@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -203,13 +204,23 @@ namespace PrinoVex.Gadgets
             Uri uri;
             string strFile = Uri.TryCreate(path, UriKind.Absolute, out uri) && uri.IsFile ? uri.LocalPath : path;
             int iCurrentId = Process.GetCurrentProcess().Id;
-            foreach (Process process in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(strFile)))
+            foreach (Process process in Process.GetProcesses())
             {
-                if (process.Id != iCurrentId)
+                if (process.Id != iCurrentId && (process.ProcessName == Path.GetFileNameWithoutExtension(strFile) || runsUnderMono(process, strFile)))
                 {
                     process.Kill();
                 }
             }
+        }
+
+        /// <summary>
+        /// Under Mono a program runs as "mono file.exe": the command line (Linux /proc) names the file.
+        /// </summary>
+        private static bool runsUnderMono(Process process, string strFile)
+        {
+            string strCmdLine = "/proc/" + process.Id + "/cmdline";
+            return process.ProcessName.StartsWith("mono") && File.Exists(strCmdLine) &&
+                   File.ReadAllText(strCmdLine).Split('\0').Skip(1).Any(arg => Path.GetFileName(arg) == Path.GetFileName(strFile));
         }
     }
 }

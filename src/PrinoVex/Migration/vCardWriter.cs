@@ -199,11 +199,12 @@ namespace PrinoVex.Migration.vCardWriter
         }
 
         /// <summary>
-        /// Outlook keeps 1 January 4501 for "no date"; that and the empty DateTime are left out.
+        /// Outlook keeps a date in 4500 or 4501 for "no date"; that and the empty DateTime are left
+        /// out.
         /// </summary>
         private static void AddDate(List<string> p_lstLines, string p_strName, DateTime p_dtValue)
         {
-            if (p_dtValue.Year > 1601 && p_dtValue.Year < 4501)
+            if (p_dtValue.Year > 1601 && p_dtValue.Year < 4500)
             {
                 p_lstLines.Add(p_strName + ":" + p_dtValue.ToString("yyyy-MM-dd"));
             }

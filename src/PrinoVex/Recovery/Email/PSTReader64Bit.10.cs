@@ -549,9 +549,9 @@ namespace PrinoVex.Recovery.Email
         private bool readDescLeafNode(LeafNodeDictionary<long, BTreeDescLeafNode> p_DictionaryList, BtreeDescNode p_DNode, BinaryReader p_binReader, FileStream p_fileStrm)
         {
             BTreeDescLeafNode _objTempNode = new BTreeDescLeafNode();
-            // A descriptor page holds at most 0x14 entries, and a count outside 0..0x14 stops the
-            // read before anything is parsed.
-            if (p_DictionaryList == null || p_binReader == null || p_fileStrm == null || p_DNode.ItemCount < 0 || p_DNode.ItemCount > 0x14)
+            // A descriptor page holds at most 15 entries (31 in ANSI), and a count outside that
+            // range stops the read before anything is parsed.
+            if (p_DictionaryList == null || p_binReader == null || p_fileStrm == null || p_DNode.ItemCount < 0 || p_DNode.ItemCount > maxPageEntries(4))
             {
                 PSTReaderManager.m_objLogFile.Fatal("readDescLeafNode : Some objects are uninitialized");
                 return false;
@@ -559,17 +559,18 @@ namespace PrinoVex.Recovery.Email
             try
             {
                 // Each entry is 32 bytes: an id, a desc id and a list id as Int64, then a parent
-                // id and an extra Int32. Reading starts at the stream's current position.
-                for (int i = 0; (i < 0x14) && (i < p_DNode.ItemCount); i++)
+                // id and an extra Int32 (16 in ANSI: four Int32, no extra). Reading starts at the
+                // stream's current position.
+                for (int i = 0; (i < maxPageEntries(4)) && (i < p_DNode.ItemCount); i++)
                 {
                     BTreeDescLeafNode objItem1 = new BTreeDescLeafNode();
 
                     objItem1.FileOffset = p_fileStrm.Position;
-                    objItem1.Id = p_binReader.ReadInt64();
-                    objItem1.DescID = p_binReader.ReadInt64();
-                    objItem1.ListID = p_binReader.ReadInt64();
+                    objItem1.Id = readID(p_binReader);
+                    objItem1.DescID = readID(p_binReader);
+                    objItem1.ListID = readID(p_binReader);
                     objItem1.ParentID = p_binReader.ReadInt32();
-                    objItem1.Unknown2 = p_binReader.ReadInt32();
+                    objItem1.Unknown2 = readPadding(p_binReader);
 
                     objItem1.ChildNodes = null;
 
@@ -704,8 +705,8 @@ namespace PrinoVex.Recovery.Email
                     try
                     {
                         // Each marker needs 496 bytes before it for the page body and 16 bytes
-                        // after it for the header and CRC read below.
-                        if ((long)PSTReaderManager.m_arrDescMarkLst[i] - 496 < 0 || (long)PSTReaderManager.m_arrDescMarkLst[i] + 16 > fs.Length)
+                        // after it for the trailer (500 and 12 in ANSI).
+                        if ((long)PSTReaderManager.m_arrDescMarkLst[i] - PageTrailerOffset < 0 || (long)PSTReaderManager.m_arrDescMarkLst[i] + 8 + IDSize > fs.Length)
                         {
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
@@ -718,13 +719,15 @@ namespace PrinoVex.Recovery.Email
                         p_iUnknown2 = -1;
                         iNodeCRC = 0;
                          
-                        // The page header fields start eight bytes before the marker and are read
-                        // in the order level, count, two fixed bytes, then a zero Int32.
-                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - 8;
+                        // The page header fields start eight bytes before the marker (four in
+                        // ANSI) and are read in the order level, count, two fixed bytes, then a
+                        // zero Int32 (none in ANSI).
+                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - IDSize;
                         
                         level = p_binReader.ReadByte();
-                        // A byte is never negative, so only the upper limit of 0x0f applies here.
-                        if (level < 0 || level > 0x0f)
+                        // A byte is never negative, so only the upper limit of 0x0f (0x1f in ANSI)
+                        // applies here.
+                        if (level < 0 || level > maxPageEntries(4))
                         {
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
@@ -733,14 +736,14 @@ namespace PrinoVex.Recovery.Email
                         // fixed zero byte becomes Level. This mapping must stay the same for
                         // readDescLeafNode.
                         itemCount = p_binReader.ReadByte();
-                        if (itemCount != 0x0f)
+                        if (itemCount != maxPageEntries(4))
                         {
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
                         }
                         
                         iItemCount = p_binReader.ReadByte();
-                        if (iItemCount != 0x20)
+                        if (iItemCount != 4 * IDSize)
                         {
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
@@ -752,18 +755,18 @@ namespace PrinoVex.Recovery.Email
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
                         }
-                        itemSize = p_binReader.ReadInt32();
+                        itemSize = readPadding(p_binReader);
                         if (itemSize != 0)
                         {
                             PSTReaderManager.m_arrDescMarkLst.RemoveAt(i);
                             continue;
                         }
-                        // The CRC is read four bytes past the marker.
-                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] + 4;
+                        // The CRC is read four bytes past the marker (eight in ANSI).
+                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] + 12 - IDSize;
                         iNodeCRC = p_binReader.ReadInt32();
 
                         BtreeDescNode p_objNode = new BtreeDescNode();
-                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - 496;
+                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - PageTrailerOffset;
                         p_objNode.FileOffset = fs.Position;
                         p_objNode.Level = p_iUnknown2;
                         p_objNode.ItemCount = level;
@@ -772,7 +775,7 @@ namespace PrinoVex.Recovery.Email
                         // The 512-byte page is kept, and the position is then reset so the entries
                         // are parsed from the start of the page.
                         p_objNode.Data = p_binReader.ReadBytes(512);
-                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - 496;
+                        fs.Position = (long)PSTReaderManager.m_arrDescMarkLst[i] - PageTrailerOffset;
 
                         // The return value is ignored, so a page that fails to parse still counts
                         // as accepted.

@@ -233,10 +233,10 @@ namespace PrinoVex.Recovery.Email
             int i;
             UInt32 U32temp;
             UInt64 U64temp;
-            // 17904 is the file offset where the expected value 33924 is looked for. When it is
-            // not found there, the scan below measures how far the data is shifted from that
-            // position.
-            long INT64_OffsetPosition = 17904;
+            // 17904 (17908 in ANSI), the trailer of the first AMap page, is the file offset where
+            // the expected value 33924 is looked for. When it is not found there, the scan below
+            // measures how far the data is shifted from that position.
+            long INT64_OffsetPosition = 0x4400 + PageTrailerOffset;
             bool retVal;
             Stream PSTStream = null;
             BinaryReader br = null;
@@ -263,11 +263,11 @@ namespace PrinoVex.Recovery.Email
                     U32temp = br.ReadUInt32();
                     if (U32temp == 33924)
                     {
-                        // After a match, the 4 bytes that follow are skipped and the next UInt64
-                        // must equal 0x4400. Only that pair sets m_lngOffsetDiff, which is
-                        // negative when the match lies before 17904.
-                        PSTStream.Seek(4, SeekOrigin.Current);
-                        U64temp = br.ReadUInt64();
+                        // After a match, the CRC that follows is skipped (ANSI puts it after the
+                        // id) and the next id must equal 0x4400. Only that pair sets
+                        // m_lngOffsetDiff, which is negative when the match lies before the trailer.
+                        PSTStream.Seek(IDSize - 4, SeekOrigin.Current);
+                        U64temp = (UInt64)readID(br);
                         if (i < INT64_OffsetPosition && U64temp == 0x0000000000004400)
                         {
                             m_lngOffsetDiff = i - INT64_OffsetPosition;
@@ -301,9 +301,9 @@ namespace PrinoVex.Recovery.Email
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool readIndexLeafNode(LeafNodeDictionary<long, BTreeIndexLeafNode> p_DictionaryList, BTreeIndexNode p_INode, BinaryReader p_binReader, FileStream p_fileStrm)
         {
-            // Leaf entries are accepted only for 0..20 items. This matches the index page check
-            // that allows 1..20 and caps the loop below.
-            if (p_DictionaryList == null || p_binReader == null || p_fileStrm == null || p_INode.ItemCount < 0 || p_INode.ItemCount > 20)
+            // Leaf entries are accepted only for 0..20 items (41 in ANSI). This matches the index
+            // page check that allows 1..20 and caps the loop below.
+            if (p_DictionaryList == null || p_binReader == null || p_fileStrm == null || p_INode.ItemCount < 0 || p_INode.ItemCount > maxPageEntries(3))
             {
                 m_objLogFile.Fatal("readIndexLeafNode : Some objects are uninitialized");
                 return false;
@@ -312,24 +312,25 @@ namespace PrinoVex.Recovery.Email
             int i = 0;
             try
             {
-                for (i = 0; (i < 20) && (i < p_INode.ItemCount); i++)
+                for (i = 0; (i < maxPageEntries(3)) && (i < p_INode.ItemCount); i++)
                 {
                     BTreeIndexLeafNode p_Node = new BTreeIndexLeafNode();
                     BTreeIndexLeafNode inode;
 
                     // Each entry is 24 bytes: an 8-byte ID, an 8-byte offset, a 2-byte size, a
-                    // 2-byte field and a 4-byte field. The reads must stay in this order, because
-                    // skipped entries still consume their bytes.
+                    // 2-byte field and a 4-byte field (12 in ANSI: 4-byte ID and offset, no last
+                    // field). The reads must stay in this order, because skipped entries still
+                    // consume their bytes.
                     p_Node.FileOffset = p_fileStrm.Position;
-                    p_Node.Id = p_binReader.ReadInt64();
+                    p_Node.Id = readID(p_binReader);
                     // Every stored block offset is shifted by m_lngOffsetDiff, so
                     // getCorrectOffset64Bit must run first. With no match found, the difference
                     // stays 0.
-                    p_Node.Offset = p_binReader.ReadInt64() + m_lngOffsetDiff;
+                    p_Node.Offset = readID(p_binReader) + m_lngOffsetDiff;
 
                     p_Node.Size = p_binReader.ReadInt16();
                     p_Node.Unknown = p_binReader.ReadInt16();
-                    p_Node.AllocTableOffset = p_binReader.ReadInt32();
+                    p_Node.AllocTableOffset = readPadding(p_binReader);
                     p_Node.ChildNodes = null;
 
                     if (p_Node.Offset >= m_fileSize) //Crossing File Size;
@@ -427,8 +428,8 @@ namespace PrinoVex.Recovery.Email
                         }
                         try
                         {
-                            if ((((long)m_arrIndexMarkLst[i] - 496) >= 0) && ((long)m_arrIndexMarkLst[i] + 16 <= fs.Length))
-                                fs.Position = (long)m_arrIndexMarkLst[i] - 8;
+                            if ((((long)m_arrIndexMarkLst[i] - PageTrailerOffset) >= 0) && ((long)m_arrIndexMarkLst[i] + 8 + IDSize <= fs.Length))
+                                fs.Position = (long)m_arrIndexMarkLst[i] - IDSize;
                             else
                             {
                                 m_arrIndexMarkLst.RemoveAt(i);
@@ -442,22 +443,22 @@ namespace PrinoVex.Recovery.Email
                             IntItemsCnt = 0;
                             IntL1 = br.ReadByte();
                             // Index pages need an item count of 1..20 and fixed bytes 0x14, 0x18
-                            // and 0, followed by a zero Int32.
-                            if ((IntL1 <= 0) || (IntL1 > 20))
+                            // and 0, followed by a zero Int32 (ANSI: 1..41, 0x29, 0x0C, 0, none).
+                            if ((IntL1 <= 0) || (IntL1 > maxPageEntries(3)))
                             {
                                 m_arrIndexMarkLst.RemoveAt(i);
                                 continue;
                             }
                             IntL2 = br.ReadByte();
 
-                            if (IntL2 != 0x14)
+                            if (IntL2 != maxPageEntries(3))
                             {
                                 m_arrIndexMarkLst.RemoveAt(i);
                                 continue;
                             }
 
                             IntL3 = br.ReadByte();
-                            if (IntL3 != 0x18)
+                            if (IntL3 != 3 * IDSize)
                             {
                                 m_arrIndexMarkLst.RemoveAt(i);
                                 continue;
@@ -470,25 +471,25 @@ namespace PrinoVex.Recovery.Email
                                 continue;
                             }
 
-                            IntLevel = br.ReadInt32();
+                            IntLevel = readPadding(br);
                             if (IntLevel != 0)
                             {
                                 m_arrIndexMarkLst.RemoveAt(i);
                                 continue;
                             }
 
-                            fs.Position = (long)m_arrIndexMarkLst[i] + 4;
+                            fs.Position = (long)m_arrIndexMarkLst[i] + 12 - IDSize;
 
                             IntNodeCRC = br.ReadInt32();
                             CurIndexNode = new BTreeIndexNode();
-                            fs.Position = (long)m_arrIndexMarkLst[i] - 496;
+                            fs.Position = (long)m_arrIndexMarkLst[i] - PageTrailerOffset;
                             CurIndexNode.FileOffset = fs.Position;
                             CurIndexNode.Level = IntEntireVal;
                             CurIndexNode.ItemCount = IntL1;
                             CurIndexNode.NodeCRC = IntNodeCRC;
                             CurIndexNode.Childs = new ArrayList();
                             CurIndexNode.Data = br.ReadBytes(512);
-                            fs.Position = (long)m_arrIndexMarkLst[i] - 496;
+                            fs.Position = (long)m_arrIndexMarkLst[i] - PageTrailerOffset;
                             readIndexLeafNode(m_uniqueIndexDictList, CurIndexNode, br, fs);
                         }
                         catch (Exception)

@@ -607,10 +607,10 @@ namespace PrinoVex.Recovery.Email
 
                                     else if (item7CData.RefType == (int)MessageItem.D_TYPE.PtypString8)//PtypString8
                                     {
-                                        // Each byte is read as one ISO-8859-1 character, U+0000 to
-                                        // U+00FF, and passes through UTF-8 unchanged. For example,
-                                        // byte 0xE9 becomes "é". No terminator is stripped.
-                                        stringOutPut = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding("iso-8859-1"), System.Text.Encoding.UTF8, item7CData.Data));
+                                        // The bytes are read in the file's 8-bit code page, so in
+                                        // ISO-8859-1 byte 0xE9 becomes "é". No terminator is
+                                        // stripped.
+                                        stringOutPut = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding(m_iString8CodePage), System.Text.Encoding.UTF8, item7CData.Data));
                                         NewRow[itemName] = stringOutPut;
                                     }
                                     else if (item7CData.RefType == (int)MessageItem.D_TYPE.PtypString)//PtypString

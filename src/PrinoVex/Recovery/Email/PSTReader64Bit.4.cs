@@ -463,7 +463,7 @@ namespace PrinoVex.Recovery.Email
                 PSTReaderManager.m_fileStream.Seek( p_LIDNode.Offset , System.IO.SeekOrigin.Begin );
                 iType = PSTReaderManager.m_BinaryReader.ReadUInt16() & 0xffff;
                 iLevel = PSTReaderManager.m_BinaryReader.ReadUInt16() & 0xffff;
-                iListID = PSTReaderManager.m_BinaryReader.ReadInt32();
+                iListID = readPadding(PSTReaderManager.m_BinaryReader);
                 // An intermediate block (0x0102) is accepted at a level between 1 and 0x1fe, and a
                 // leaf block (0x0002) at a level between 1 and 0x153; the list id must be zero.
                 // Anything else returns false.

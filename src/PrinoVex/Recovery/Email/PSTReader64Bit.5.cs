@@ -60,7 +60,7 @@ namespace PrinoVex.Recovery.Email
                             long directDataDescId = 0;
                             BTreeIndexLeafNode directDataNode = new BTreeIndexLeafNode();
 
-                            directDataDescId = m_BinaryReader.ReadInt64();
+                            directDataDescId = readID(m_BinaryReader);
                             // The mask clears the sign bit and the lowest bit before lookup. For
                             // example, 0x8000000000000105 becomes 0x104, so flagged or odd ids
                             // resolve to the same index entry as their plain form.
@@ -122,7 +122,7 @@ namespace PrinoVex.Recovery.Email
                                 long directDataDescId = 0;
                                 BTreeIndexLeafNode directDataNode = new BTreeIndexLeafNode();
 
-                                directDataDescId = m_BinaryReader.ReadInt64();
+                                directDataDescId = readID(m_BinaryReader);
                                 directDataDescId = directDataDescId & 0x7FFFFFFFFFFFFFFE;
 
                                 if (directDataDescId > 0 && m_uniqueIndexDictList.TryGetValue(directDataDescId, out directDataNode))
@@ -592,7 +592,7 @@ namespace PrinoVex.Recovery.Email
                                         }
                                         else if (dataEle.RefType == (int)MessageItem.PropertyTag.PT_STRING8)
                                         {
-                                            body = Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8, dataEle.Data));
+                                            body = Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding(m_iString8CodePage), Encoding.UTF8, dataEle.Data));
                                             r[propName] = body;
                                         }
                                         else if (dataEle.RefType == (int)MessageItem.PropertyTag.PT_CLSID)
@@ -672,26 +672,26 @@ namespace PrinoVex.Recovery.Email
 
             try
             {
-                long seek_position = p_LIDNode.Offset + 8;
+                long seek_position = p_LIDNode.Offset + IDSize;
 
                 // Fetch each node one by one and save it to the p_leafNodeValues store.
-                for (currentBTreeLeafNodeEntry = 0; currentBTreeLeafNodeEntry < noOfEntries && (seek_position + 24) < m_fileStream.Length; ++currentBTreeLeafNodeEntry)
+                for (currentBTreeLeafNodeEntry = 0; currentBTreeLeafNodeEntry < noOfEntries && (seek_position + 3 * IDSize) < m_fileStream.Length; ++currentBTreeLeafNodeEntry)
                 {
                     m_fileStream.Seek(seek_position, SeekOrigin.Begin);
                     SubnodeLeafEntry leafNodeRecord = new SubnodeLeafEntry();
 
                     leafNodeRecord.FileOffset = m_fileStream.Position;
-                    // The id is the low 32 bits of the first field. The 32 bits after it are read
-                    // only to reach the data id.
+                    // The id is the low 32 bits of the first field. The 32 bits after it (none in
+                    // ANSI) are read only to reach the data id.
                     leafNodeRecord.Id = m_BinaryReader.ReadInt32() & 0xffffffff;
-                    flag = m_BinaryReader.ReadInt32();
-                    leafNodeRecord.DescID = m_BinaryReader.ReadInt64();
-                    leafNodeRecord.ListID = m_BinaryReader.ReadInt64();
+                    flag = readPadding(m_BinaryReader);
+                    leafNodeRecord.DescID = readID(m_BinaryReader);
+                    leafNodeRecord.ListID = readID(m_BinaryReader);
 
                     leafNodeRecord.DescID = leafNodeRecord.DescID & 0x7FFFFFFFFFFFFFFE;
                     leafNodeRecord.ListID = leafNodeRecord.ListID & 0x7FFFFFFFFFFFFFFE;
 
-                    seek_position = seek_position + 24;
+                    seek_position = seek_position + 3 * IDSize;
 
                     IDNodeRecordFound = (leafNodeRecord.DescID > 0) ? m_uniqueIndexDictList.TryGetValue(leafNodeRecord.DescID, out subnodeIDNode) : false;
                     // A zero list id means no sub-node list, so it counts as found. A nonzero one

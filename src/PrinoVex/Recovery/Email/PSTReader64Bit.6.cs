@@ -35,12 +35,12 @@ namespace PrinoVex.Recovery.Email
             try
             {
                 // Entries start 8 bytes into the block, after the 2-byte type, 2-byte count and
-                // 4-byte padding read above.
-                Int64 iNextSubnodeEntryOffset = p_LIDNode.Offset + 8;
-                // Each entry is 16 bytes. The loop stops before a 16-byte entry would pass the end
-                // of the file, so a cut-off file ends the walk early instead of throwing partway
+                // 4-byte padding read above (4 in ANSI, which has no padding).
+                Int64 iNextSubnodeEntryOffset = p_LIDNode.Offset + IDSize;
+                // Each entry is 16 bytes (8 in ANSI). The loop stops before an entry would pass the
+                // end of the file, so a cut-off file ends the walk early instead of throwing partway
                 // through an entry.
-                for (iCounter = 0; iCounter < numEntries && (iNextSubnodeEntryOffset + 16) < m_fileStream.Length; iCounter++)
+                for (iCounter = 0; iCounter < numEntries && (iNextSubnodeEntryOffset + 2 * IDSize) < m_fileStream.Length; iCounter++)
                 {
                     // The seek is needed on every pass because readSubnodeLeafBlock moves the
                     // shared stream to another block.
@@ -51,12 +51,12 @@ namespace PrinoVex.Recovery.Email
 
                     EntryIndex.FileOffset = m_fileStream.Position;
 
-                    EntryIndex.Id = m_BinaryReader.ReadInt64();
-                    EntryIndex.DescID = m_BinaryReader.ReadInt64();
+                    EntryIndex.Id = readID(m_BinaryReader);
+                    EntryIndex.DescID = readID(m_BinaryReader);
                     // Clearing the top bit and the lowest bit matches the form of the keys in
                     // m_uniqueIndexDictList. For example, 0x25 becomes 0x24.
                     EntryIndex.DescID = EntryIndex.DescID & 0x7FFFFFFFFFFFFFFE;
-                    iNextSubnodeEntryOffset += 16;
+                    iNextSubnodeEntryOffset += 2 * IDSize;
                     // An entry whose id is zero or unknown is skipped, and the walk goes on with
                     // the next entry.
                     if (EntryIndex.DescID > 0 && m_uniqueIndexDictList.TryGetValue(EntryIndex.DescID, out _blockIndex))
@@ -109,7 +109,7 @@ namespace PrinoVex.Recovery.Email
 
                     iCurrIndex = 0;
                     _blckIndexObj = new BTreeIndexLeafNode();
-                    iCurrIndex = m_BinaryReader.ReadInt64();
+                    iCurrIndex = readID(m_BinaryReader);
                     iCurrIndex = iCurrIndex & 0x7FFFFFFFFFFFFFFE;
                     // Ids use the same two-bit mask as above. The first unknown id ends the loop,
                     // and the count check below then rejects the whole item.
@@ -164,7 +164,7 @@ namespace PrinoVex.Recovery.Email
 
                         iCurrIndex = 0;
                         _blckIndexObj = new BTreeIndexLeafNode();
-                        iCurrIndex = m_BinaryReader.ReadInt64();
+                        iCurrIndex = readID(m_BinaryReader);
                         iCurrIndex = iCurrIndex & 0x7FFFFFFFFFFFFFFE;
                         if (iCurrIndex > 0 && m_uniqueIndexDictList.TryGetValue(iCurrIndex, out _blckIndexObj))
                         {
@@ -272,7 +272,7 @@ namespace PrinoVex.Recovery.Email
                 {
                     i65Curr = 0;
                     _blckIndexObj = new BTreeIndexLeafNode();
-                    i65Curr = m_BinaryReader.ReadInt64();
+                    i65Curr = readID(m_BinaryReader);
                     i65Curr = i65Curr & 0x7FFFFFFFFFFFFFFE;
                     if (i65Curr > 0 && m_uniqueIndexDictList.TryGetValue(i65Curr, out _blckIndexObj))
                     {

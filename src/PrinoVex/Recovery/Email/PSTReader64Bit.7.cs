@@ -316,6 +316,13 @@ namespace PrinoVex.Recovery.Email
                     getMultiValue(ref p_contItemObj, ref p_data, ref strValue);
                     p_Value = strValue;
                 }
+
+                // A stored subject (0x0037) may start with SOH and the length of its prefix
+                // ("Re: "): that marker is not part of the text.
+                if (p_data.ItemType == 0x0037 && strValue.Length >= 2 && strValue[0] == '\x01')
+                {
+                    p_Value = strValue.Substring(2);
+                }
             }
             catch (Exception ex)
             {
@@ -571,9 +578,9 @@ namespace PrinoVex.Recovery.Email
                 {
                     buffer = (byte[])p_data.Data;
                 }
-                // Each byte is taken as ISO-8859-1, so every byte value 0 to 255 maps to one
-                // character and the result does not depend on the system code page.
-                buffer = Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8,
+                // The bytes are taken in the file's 8-bit code page (ISO-8859-1 unless fastScan
+                // found another), so the result does not depend on the system code page.
+                buffer = Encoding.Convert(Encoding.GetEncoding(m_iString8CodePage), Encoding.UTF8,
                                           buffer);
                 p_strValue = System.Text.Encoding.UTF8.GetString(buffer);
             }
@@ -806,7 +813,7 @@ namespace PrinoVex.Recovery.Email
                             {
                                 byte[] bTemp = new byte[totalSize];
                                 Array.Copy(buffer, itemOffset, bTemp, 0, totalSize);
-                                itemValue = System.Text.Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8,bTemp));
+                                itemValue = System.Text.Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding(m_iString8CodePage), Encoding.UTF8,bTemp));
                             }
                             else if (p_data.RefType == 0x101F)
                             {

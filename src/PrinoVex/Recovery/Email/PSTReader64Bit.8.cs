@@ -489,13 +489,14 @@ namespace PrinoVex.Recovery.Email
 				// tests are skipped. The header is read as a 16-bit type, a 16-bit count and a
 				// 32-bit size. The values 3 and 4 that are returned here are not accepted by
 				// decryptNodePageSimple.
-				if ((iType == 0x201) && (iSize > 8347696) && iSize <= 0xFFFFFFFFL && (iNoOfProperty > 0 && iNoOfProperty <= 0x202))
+				// An XBLOCK lists at most 1021 blocks of 8176 bytes: 8347696 (ANSI: 2043 of 8180).
+				if ((iType == 0x201) && (iSize > (8176 - IDSize) / IDSize * (8184 - IDSize)) && iSize <= 0xFFFFFFFFL && (iNoOfProperty > 0 && iNoOfProperty <= 0x202))
 				{
 					p_iEncryption = 4;
 					bFlag = true;
 				}
 
-				if (!bFlag && (iType == 0x101) && (iSize > 0x2000) && iSize <= 8347696 && (iNoOfProperty > 0 && iNoOfProperty <= 0x3FD))
+				if (!bFlag && (iType == 0x101) && (iSize > 0x2000) && iSize <= (8176 - IDSize) / IDSize * (8184 - IDSize) && (iNoOfProperty > 0 && iNoOfProperty <= (8176 - IDSize) / IDSize))
 				{
 					p_iEncryption = 3;
 					bFlag = true;

@@ -57,7 +57,7 @@ namespace PrinoVex.Recovery.Email
         private bool validatePageTrailer(BTreeIndexLeafNode  nodeToValidate)
         {
             bool returnVal = false;
-            long trailerSize = 16;
+            long trailerSize = 8 + IDSize;
             long PstPageSize = 64;
             long nextSize = 0;
             long nextOffset = 0;
@@ -65,9 +65,9 @@ namespace PrinoVex.Recovery.Email
             long dataID = 0;
             try
             {
-                // Block length on disk is the data size plus the 16-byte trailer, rounded up to a
-                // whole number of 64-byte units. For example, size 100 gives 116, padding 52, so
-                // the block spans 128 bytes and the trailer starts at offset + 112.
+                // Block length on disk is the data size plus the trailer (16 bytes, 12 in ANSI),
+                // rounded up to a whole number of 64-byte units. For example, size 100 gives 116,
+                // padding 52, so the block spans 128 bytes and the trailer starts at offset + 112.
                 nextSize = nodeToValidate.Size + trailerSize;
                 nextOffset = 0;
 
@@ -100,13 +100,13 @@ namespace PrinoVex.Recovery.Email
                 {
                     long tempRef = 0;
                     tempRef = m_fileStream.Position;
-                    // Seeks to the 16-byte trailer at the end of the padded block, reads its
-                    // 2-byte size, skips 6 bytes and reads the 8-byte id, then puts the stream
+                    // Seeks to the trailer at the end of the padded block, reads its 2-byte size,
+                    // skips to the id (8 bytes in, 4 in ANSI) and reads it, then puts the stream
                     // back where it was, so a caller's read position is never moved by this check.
                     m_fileStream.Position = (nodeToValidate.Offset + nextOffset) - trailerSize;                              
                     dataSize = (Int16)m_BinaryReader.ReadInt16();
-                    m_fileStream.Position += 6;
-                    dataID = (Int64)m_BinaryReader.ReadInt64();
+                    m_fileStream.Position += IDSize - 2;
+                    dataID = readID(m_BinaryReader);
                     m_fileStream.Position = tempRef;
                     // The node counts as valid only when both the trailer size and the trailer id
                     // match the index entry; a match on just one is still a failure.

@@ -36,6 +36,10 @@ namespace PrinoVex.Recovery.Email
             if (m_allFolderIDList == null)
                 return false;
 
+            // 8-bit strings of an ANSI file are in the code page it was written in; the folder
+            // names read below are the first of them.
+            m_iString8CodePage = IDSize == 4 ? findString8CodePage() : 28591;
+
             // Runs before the folder loop, so the root folder exists when child folders look up
             // their parent.
             addMissingRootFolder();
@@ -85,7 +89,7 @@ namespace PrinoVex.Recovery.Email
                     if (m_StopFlag)
                         return false;
 
-                    m_FolderObj[iCnt] = new Folder(m_dTblFolders.Rows[iCnt], this);
+                    m_FolderObj[iCnt] = this is PSTReader32Bit ? new Folder(m_dTblFolders.Rows[iCnt], (PSTReader32Bit)this) : new Folder(m_dTblFolders.Rows[iCnt], this);
 
                     m_FolderObj[iCnt].GetSubFoldersList(ref m_dTblFolders);
                     

@@ -120,6 +120,7 @@ public partial class FrmMain : Form
         }
         if (Company_Name.ToUpper() == "PRINOVEX")
         {
+            initWelcomeCntrl();
             initUserControl();
         }
         m_method = new PrinoVex.UIFramework.RecentFiles.MethodToCall(RecentFiles_Click);
@@ -135,6 +136,7 @@ public partial class FrmMain : Form
                     splash.Show();
                     splash.Opacity = 1;
                     splash.Update();
+                    Application.DoEvents();
                     System.Threading.Thread.Sleep(3000);
                     splash.Close();
                     WindowState = FormWindowState.Maximized;
@@ -279,7 +281,7 @@ public partial class FrmMain : Form
     {
         mainControlFlag = true;
 
-        if (se.StrStatus == "Export completed successfully.")
+        if (se.StrStatus == "Conversion done successfully.")
         {
             closeToolStripMenuItem_Click(sender, new EventArgs());
         }
@@ -300,6 +302,7 @@ public partial class FrmMain : Form
             progressStatusLabel.Text = se.StrStatus;
             progressBar.Visible = false;
             enableAllControls();
+            m_bWorkInProgressFlag = false;
         }
         if (se.StatusPercent == 0)
         {
@@ -572,8 +575,46 @@ public partial class FrmMain : Form
 
         if (this.browse())
         {
+            m_bWorkInProgressFlag = true;
             m_objMainCntrl.Init();
         }
+    }
+
+    /// <summary>
+    /// Lets the user pick a PST file; the file becomes the open file of the window and of the
+    /// main control, which is brought in front of the welcome page.
+    /// </summary>
+    /// <returns>True if a file was chosen.</returns>
+    private Boolean browse()
+    {
+        OpenFileDialog fDialog = new OpenFileDialog();
+        fDialog.Title = "Open File";
+        fDialog.Filter = "Outlook Personal Folders (*.pst)|*.pst";
+        fDialog.RestoreDirectory = true;
+        if (fDialog.ShowDialog() != DialogResult.OK)
+        {
+            return false;
+        }
+        m_StrFilePath = fDialog.FileName;
+        SetHeaderTitle();
+        PrinoVex.UIFramework.RecentFiles.AddFile(m_StrFilePath);
+        m_objMainCntrl.m_strFilePath = m_StrFilePath;
+        m_objMainCntrl.BringToFront();
+        return true;
+    }
+
+    /// <summary>
+    /// Opens and scans a file picked from the recent files menu, closing the open file first.
+    /// </summary>
+    /// <param name="filePath">Path of the picked file.</param>
+    private void RecentFiles_Click(String filePath)
+    {
+        closeToolStripMenuItem_Click(openPSTToolStripMenuItem, EventArgs.Empty);
+        m_StrFilePath = filePath;
+        SetHeaderTitle();
+        PrinoVex.UIFramework.RecentFiles.AddFile(m_StrFilePath);
+        m_bWorkInProgressFlag = true;
+        initUserControlOpen();
     }
 
     /// <summary>
@@ -938,6 +979,7 @@ public partial class FrmMain : Form
                 try
                 {
                     m_StrFilePath = null;
+                    this.Text = this.Text.Split('(')[0];
                     initUserControlOpen();
                     return;
                 }

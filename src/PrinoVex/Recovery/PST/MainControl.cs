@@ -80,6 +80,12 @@ namespace PrinoVex.Recovery.PST
         public event StatusHandler Status;
         public delegate void StatusHandler(object sender, StatusEventArgs e);
 
+        /// <summary>
+        /// Handed on to each conversion's ReadPST: the folder and the item being converted.
+        /// </summary>
+        internal event ReadPST.UpdateCurrntFolderPath UpdateFolderPathEvent;
+        internal event ReadPST.UpdateCurrntSubject UpdateCurrntSubjectEvnt;
+
         #endregion Event
 
         #region Variable Declaration
@@ -528,6 +534,7 @@ namespace PrinoVex.Recovery.PST
             m_strSelectedFolderPath = null;
             m_iSelectedRowIndex = -1;
             m_NodesQueue = new Queue<TreeNode>();
+            initPreviewControl();
         }
 
         /// <summary>
@@ -564,7 +571,7 @@ namespace PrinoVex.Recovery.PST
             // Only the scan worker responds to this cancel. Conversion and grid loading carry on.
             if (e.m_bStopExport && scanThread.IsBusy)
             {
-                scanThread.CancelAsync();
+                pstReaderGenericObj.Stop = true;
             }
         }
 
@@ -585,22 +592,23 @@ namespace PrinoVex.Recovery.PST
                 MsgPrevPanel.Controls[0].Visible = false;
                 return;
             }
-            if (e.StateChanged.ToString().CompareTo("Selected") == 0)
+            if ((e.StateChanged & DataGridViewElementStates.Selected) != 0)
             {
                 // The hidden MessageID column holds the item's index within m_SelectedFolder, not
                 // the grid row number.
                 MessageID = int.Parse(contentGrid.Rows[e.Row.Index].Cells["MessageID"].Value.ToString());
                 p_strSelectedFolderPath = m_strSelectedFolderPath;
 
-                // The first selection only stores the id. A preview is built only when a later
-                // selection carries a different id from the stored one.
+                // A preview is built when a selection carries another id or another folder than
+                // the ones stored, so the first selection in each folder is previewed too.
                 if (m_iSelectedRowIndex == -1)
                 {
                     m_iSelectedRowIndex = MessageID;
                 }
 
-                if (p_strSelectedFolderPath == m_strSelectedFolderPath && MessageID != m_iSelectedRowIndex)
+                if (p_strSelectedFolderPath != m_strCurrentFolder || MessageID != m_iSelectedRowIndex)
                 {
+                    m_strCurrentFolder = p_strSelectedFolderPath;
                     m_iSelectedRowIndex = MessageID;
                     PreviewDetails obj_PreviewDetails = new PreviewDetails();
                     // The preview is shown only when the folder has items and the item is a
@@ -966,6 +974,7 @@ namespace PrinoVex.Recovery.PST
         {
             ReadPST convertorObj = null;
             f_blnResultFlag = true;
+            PrinoVex.Recovery.Email.PSTReaderManager.IsPreview = false;
             m_strDisplayMsg = "Converting  " + m_strFileExtension + "  File...";
             disableAllControls();
 
@@ -988,6 +997,8 @@ namespace PrinoVex.Recovery.PST
                     int num = 0;
 
                     convertorObj = new ReadPST();
+                    convertorObj.UpdateFolderPathEvent += UpdateFolderPathEvent;
+                    convertorObj.UpdateCurrntSubjectEvnt += UpdateCurrntSubjectEvnt;
 
                     
                     convertorObj.SetValues(f_strSelectionOption, f_strNamingConv, f_strDestPath);
@@ -1242,7 +1253,7 @@ namespace PrinoVex.Recovery.PST
                 else if (pstReaderGenericObj.Stop)
                 {
                     m_strDisplayMsg = "Scan aborted by user.";
-                    FrmMain.pstReaderGenericObj.Stop = false;
+                    pstReaderGenericObj.Stop = false;
                 }
                 else
                 {
@@ -1398,6 +1409,12 @@ namespace PrinoVex.Recovery.PST
                     }
                 }
 
+                // A MainControl made without a main window (the conversion wizard's) has no
+                // toolbar or menu to set.
+                if (m_objfrmMain == null)
+                {
+                    return true;
+                }
                 if (m_objfrmMain.mainToolBar.InvokeRequired)
                 {
                     try
@@ -1502,6 +1519,12 @@ namespace PrinoVex.Recovery.PST
                     contentGrid.Enabled = true;
                 }
 
+                // A MainControl made without a main window (the conversion wizard's) has no
+                // toolbar or menu to set.
+                if (m_objfrmMain == null)
+                {
+                    return true;
+                }
                 if (m_objfrmMain.mainToolBar.InvokeRequired)
                 {
                     try
@@ -1637,7 +1660,7 @@ namespace PrinoVex.Recovery.PST
                 topNode.Checked = true;
                 // This only fires when the message text matches exactly. A renamed success message
                 // would skip the empty-tree failure report.
-                if (topNode.Nodes.Count == 0 && m_strDisplayMsg == "The file " + m_strFilePath + " recovered successfully.")
+                if (topNode.Nodes.Count == 0 && m_strDisplayMsg == "The PST file selected from " + m_strFilePath + " scanned successfully.")
                 {
                     m_strDisplayMsg = "Fail to recover : File is highly corrupted Or File is not a valid PST file, Please contact online support for assistance.";
                     m_bWorkInProgressFlag = false;

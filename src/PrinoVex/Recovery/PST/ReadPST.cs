@@ -2446,11 +2446,11 @@ namespace PrinoVex.Recovery.PST
             {
                 try
                 {
-                    // Backslash and colon are kept, so a full path such as a drive root plus
-                    // folders passes through intact. Only the other invalid file-name characters
-                    // become '_'. This is why it is used on the parent directory and not on a
-                    // single name.
-                    if (ch1 != '\\' && ch1 != ':')
+                    // Backslash, colon and the platform's directory separator are kept, so a full
+                    // path such as a drive root plus folders passes through intact. Only the other
+                    // invalid file-name characters become '_'. This is why it is used on the
+                    // parent directory and not on a single name.
+                    if (ch1 != '\\' && ch1 != ':' && ch1 != Path.DirectorySeparatorChar)
                     {
 
                         f_strFileName = f_strFileName.Replace(ch1, '_');
