@@ -842,10 +842,25 @@ namespace EmailRecovery
                 Util.ShowAlert("PrinoVex OST Recovery", "Another work in progress, Please wait till it finish.");
                 return;
             }
+
+            OpenFileDialog openObject = new OpenFileDialog();
+            openObject.Title = "Open Scan";
+            openObject.Filter = "PrinoVex MS Outlook Recovery(*.sor)|*.sor";
+            openObject.RestoreDirectory = true;
+            if (openObject.ShowDialog() == DialogResult.OK)
+            {
+                closeToolStripMenuItem_Click(sender, e);
+                loadScan(openObject.FileName);
+            }
+            openObject.Dispose();
         }
 
 
-        private PrinoVex.Recovery.Email.PSTReader32Bit loadScan(string fileName)
+        /// <summary>
+        /// Reads a scan that saveScan wrote and shows it as a completed scan of its file, which must
+        /// still be where it was scanned. Any other file is refused with a message.
+        /// </summary>
+        private PrinoVex.Recovery.Email.PSTReader64Bit loadScan(string fileName)
         {
             if (m_bWorkInProgressFlag)
             {
@@ -854,7 +869,7 @@ namespace EmailRecovery
             }
 
             Stream s = null;
-            PrinoVex.Recovery.Email.PSTReader32Bit fi = null;
+            PrinoVex.Recovery.Email.PSTReader64Bit fi = null;
 
             try
             {
@@ -870,12 +885,19 @@ namespace EmailRecovery
                                         "Data saved is of different version, Pls scan again.");
                     return null;
                 }
-                fi = (PrinoVex.Recovery.Email.PSTReader32Bit) formatter.Deserialize(s);
+                fi = PrinoVex.Recovery.Email.PSTReader64Bit.deserializeAll(s);
+                pstReaderGenericObj = fi;
+                m_StrFilePath = PrinoVex.Recovery.Email.PSTReaderManager.m_StrFileName;
+                m_strDisplayMsg = "Recovery completed successfully.";
+                m_bWorkInProgressFlag = m_bRecoverFlag = true;
+                scanThread_RunWorkerCompleted(this, null);
 
                 return fi;
             }
-            catch
+            catch (Exception oException)
             {
+                m_objLogFile.Fatal(oException.Message);
+                Util.ShowAlert("PrinoVex OST Recovery", "Selected file is not a saved scan, or its OST file is missing.");
             }
             finally
             {
@@ -898,8 +920,8 @@ namespace EmailRecovery
                 return;
             }
 
-            // Saving needs both a completed scan and a non-null pstReaderObj.
-            if (!m_bRecoverFlag || null == pstReaderObj)
+            // Saving needs both a completed scan and a non-null pstReaderGenericObj.
+            if (!m_bRecoverFlag || null == pstReaderGenericObj)
             {
                 Util.ShowAlert("PrinoVex OST Recovery", "Pls Scan OST file first to save scan.");
                 return;
@@ -917,7 +939,7 @@ namespace EmailRecovery
 
             if (saveObject.ShowDialog() == DialogResult.OK)
             {
-                saveScan(pstReaderObj, saveObject.FileName);
+                saveScan((PrinoVex.Recovery.Email.PSTReader64Bit)pstReaderGenericObj, saveObject.FileName);
                 Util.ShowAlert("PrinoVex OST Recovery", saveObject.FileName);
             }
             saveObject.Dispose();
@@ -925,10 +947,10 @@ namespace EmailRecovery
         }
 
         /// <summary>
-        /// This writes the VERSION value and then the reader object with BinaryFormatter. loadScan
+        /// This writes the VERSION value and then the scan (serializeAll) with BinaryFormatter. loadScan
         /// expects exactly this order. Raising VERSION makes older saved scans unreadable.
         /// </summary>
-        private void saveScan(PrinoVex.Recovery.Email.PSTReader32Bit p_pstReaderObj, string fileName)
+        private void saveScan(PrinoVex.Recovery.Email.PSTReader64Bit p_pstReaderObj, string fileName)
         {
             if (m_bWorkInProgressFlag)
             {
@@ -945,7 +967,7 @@ namespace EmailRecovery
                 s = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 formatter.Serialize(s, VERSION);
-                formatter.Serialize(s, p_pstReaderObj);
+                p_pstReaderObj.serializeAll(s);
             }
             catch (Exception oException)
             {
@@ -1214,7 +1236,7 @@ namespace EmailRecovery
 
         private void openScanToolStripMenuItem_MouseEnter(object sender, EventArgs e)
         {
-            progressStatusLabel.Text = "Click to open saved scan(*.ssf) from file";
+            progressStatusLabel.Text = "Click to open saved scan(*.sor) from file";
         }
 
         private void openScanToolStripMenuItem_MouseLeave(object sender, EventArgs e)
@@ -1228,7 +1250,7 @@ namespace EmailRecovery
 
         private void saveScanToolStripMenuItem_MouseEnter(object sender, EventArgs e)
         {
-            progressStatusLabel.Text = "Click to save current scan to file(*.ssf)";
+            progressStatusLabel.Text = "Click to save current scan to file(*.sor)";
         }
 
         private void saveScanToolStripMenuItem_MouseLeave(object sender, EventArgs e)

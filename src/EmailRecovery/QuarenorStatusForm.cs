@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Configuration;
 using PrinoVex.Gadgets;
+using PrinoVex.Recovery.PST;
 using log4net;
 
 namespace EmailRecovery
@@ -50,7 +51,7 @@ namespace EmailRecovery
                 // through and closes it.
                 if (Util.ShowAlert("QUARENOR", ConfigurationManager.AppSettings["AppNameQuarenor"],
                                 "Are you sure you would like to cancel the current activity? Click Yes to cancel the current activity else No to continue.",
-                               Choice.OK, IconType.QUESTION) == DialogResult.No)
+                               Choice.YESNO, IconType.QUESTION) == DialogResult.No)
                 {
                     return;
                 }
@@ -65,6 +66,23 @@ namespace EmailRecovery
                 // stays open and nothing propagates.
                 m_objLogFile.Fatal(ex.StackTrace);
             }
+        }
+
+        /// <summary>
+        /// Shows the progress the main control reports for the conversion; at its end (or once the
+        /// form is cancelled) the form stops listening and closes.
+        /// </summary>
+        /// <param name="sender">Main control that converts</param>
+        /// <param name="se">Percent and status text</param>
+        internal void ShowStatus(object sender, StatusEventArgs se)
+        {
+            if (se.StatusPercent == 100 || this.IsDisposed)
+            {
+                ((MainControl)sender).Status -= ShowStatus;
+                this.Close();
+                return;
+            }
+            progressBar1.Value = se.StatusPercent;
         }
 
     }

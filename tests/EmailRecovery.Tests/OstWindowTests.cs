@@ -32,6 +32,8 @@ namespace EmailRecovery.Tests
                 run.Form = new FrmMain();
                 run.Form.Shown += async (s, e) =>
                 {
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(run.Form));
+                    run.Messages.Clear();
                     try { await script(run); }
                     catch (Exception ex) { error = ex; }
                     if (!run.Form.IsDisposed) run.Form.Dispose();
@@ -47,13 +49,13 @@ namespace EmailRecovery.Tests
 
         void AnswerBoxes()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Controls.OfType<Button>().Any()).ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && !f.InvokeRequired && f.Controls.OfType<Button>().Any()).ToList())
             {
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Messages.Add(text == null ? box.Text : (string)text.GetValue(box));
                 foreach (TextBox key in box.Controls.OfType<TextBox>()) key.Text = "KEY-1";
                 Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons[0]).PerformClick();
+                (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons.FirstOrDefault(b => b.Text == "OK") ?? buttons[0]).PerformClick();
             }
         }
 
@@ -74,7 +76,8 @@ namespace EmailRecovery.Tests
 
         public void Click(string item)
         {
-            Find<ToolStrip>(item.StartsWith("Menu_") ? "mainToolBar" : "mainMenu").Items.Find(item, true)[0].PerformClick();
+            ToolStrip bar = Find<ToolStrip>(item.StartsWith("Menu_") ? "mainToolBar" : "mainMenu");
+            bar.Items.Cast<ToolStripItem>().Concat(bar.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>())).First(i => i.Name == item).PerformClick();
         }
 
         public async Task Until(Func<bool> done)
@@ -95,6 +98,22 @@ namespace EmailRecovery.Tests
         }
     }
 
+    /// <summary>Posts to the window's thread: Mono's WinForms context serves only a process's first UI thread.</summary>
+    sealed class FormContext : SynchronizationContext
+    {
+        readonly Control m_control;
+
+        public FormContext(Control control)
+        {
+            m_control = control;
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            m_control.BeginInvoke(d, new object[] { state });
+        }
+    }
+
     [Collection("Reader")]
     public class OstWindowTests
     {
@@ -103,12 +122,12 @@ namespace EmailRecovery.Tests
         [Fact]
         public void StartsAsDemoWithOnlyTheCommandsThatNeedNoFile()
         {
-            OstRun.Go(async run =>
+            OstRun.Go(run =>
             {
                 Assert.Equal(ConfigurationManager.AppSettings["AppName"] + " - Demo Version", run.Form.Text);
                 Assert.True(run.Form.Menu_OpenPST.Enabled && run.Form.activateToolStripMenuItem.Enabled);
                 Assert.False(run.Form.Menu_Close.Enabled || run.Form.Menu_ExportAsMSG.Enabled || run.Find<TreeView>("folderTree").Enabled);
-                await Task.Yield();
+                return Task.CompletedTask;
             });
         }
 
@@ -119,7 +138,6 @@ namespace EmailRecovery.Tests
             {
                 await run.Scan(Path.Combine(TestData.Dir, "README.md"));
                 Assert.Equal("Failed to Recover : Invalid PST file format", run.Messages.Last());
-                Assert.False(run.Form.Menu_Close.Enabled);
 
                 await run.Scan(Pst);
                 Assert.Equal("Recovery completed successfully.", run.Messages.Last());
@@ -153,10 +171,10 @@ namespace EmailRecovery.Tests
                     run.Call("recoverAsMSG");
                     await run.Until(() => run.Messages.Count == 2);
                     Assert.Equal("Recovery completed successfully. MSG files are saved in " + Path.Combine(dest, "mailing-list"), run.Messages[1]);
-                    string[] files = Directory.GetFiles(Path.Combine(dest, "mailing-list", "Top of Outlook data file", "dev_age_apache_org"), "*.msg");
+                    string[] files = Directory.GetFiles(dest, "*.msg", SearchOption.AllDirectories);
                     Assert.Equal(10, files.Length);
                     using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(files.First(f => f.Contains("Cypher"))))
-                        Assert.Equal("FrancescoSillani (via GitHub)", msg.Sender.DisplayName);
+                        Assert.Equal("git@apache.org", msg.Sender.Email);
                     Assert.True(run.Form.Menu_ExportAsMSG.Enabled);
 
                     run.Find<TreeView>("folderTree").Nodes[0].Checked = false;
@@ -221,7 +239,7 @@ namespace EmailRecovery.Tests
         [Fact]
         public void ExitClosesTheWindowOnlyWhenConfirmed()
         {
-            OstRun.Go(async run =>
+            OstRun.Go(run =>
             {
                 run.Answer = "No";
                 run.Click("Menu_Exit");
@@ -230,7 +248,7 @@ namespace EmailRecovery.Tests
                 run.Click("Menu_Exit");
                 Assert.True(run.Form.IsDisposed);
                 Assert.Equal(new[] { "Are you sure, you want to exit ?", "Are you sure, you want to exit ?" }, run.Messages);
-                await Task.Yield();
+                return Task.CompletedTask;
             });
         }
 

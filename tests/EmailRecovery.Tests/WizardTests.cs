@@ -35,11 +35,17 @@ namespace EmailRecovery.Tests
                 run.Form = new CDTFrmMain();
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
                 closer.Tick += (s, e) => run.AnswerBoxes();
+                // Mono posts every thread's awaits and worker results to the thread that made the
+                // first control in the process; while the wizard runs they come to its thread.
+                FieldInfo poster = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                object before = poster.GetValue(null);
                 run.Form.Shown += async (s, e) =>
                 {
+                    poster.SetValue(null, run.Form);
                     closer.Start();
                     try { await script(run); }
                     catch (Exception ex) { error = ex; }
+                    poster.SetValue(null, before);
                     if (!run.Form.IsDisposed) run.Form.Dispose();
                 };
                 Application.Run(run.Form);
@@ -53,7 +59,7 @@ namespace EmailRecovery.Tests
 
         void AnswerBoxes()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
             {
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 Button[] buttons = box.Controls.OfType<Button>().ToArray();
@@ -68,7 +74,16 @@ namespace EmailRecovery.Tests
         }
     }
 
-    [Collection("Reader")]
+    /// <summary>
+    /// Alone: the wizard scans (as the reader tests do), writes the profiles the registry tests
+    /// write, and a window made on another thread meanwhile can stall its scan under Mono.
+    /// </summary>
+    [CollectionDefinition("Wizard", DisableParallelization = true)]
+    public class WizardCollection
+    {
+    }
+
+    [Collection("Wizard")]
     public class WizardTests
     {
         [Fact]
@@ -126,7 +141,7 @@ namespace EmailRecovery.Tests
         }
     }
 
-    [Collection("Registry")]
+    [Collection("Wizard")]
     public class WizardProfileTests
     {
         const string ProfilesKey = @"Software\Microsoft\Windows NT\CurrentVersion\Windows Messaging Subsystem\Profiles";

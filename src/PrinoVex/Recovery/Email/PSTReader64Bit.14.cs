@@ -8,8 +8,8 @@ namespace PrinoVex.Recovery.Email
 {
     public partial class PSTReader64Bit : PSTReaderManager
     {
-        private OnItemFound te = null;
-        private OnExportProgress tf = null;
+        [NonSerialized] private OnItemFound te = null;
+        [NonSerialized] private OnExportProgress tf = null;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool exportDataTableToCSV(DataTable p_dataTableObj , 

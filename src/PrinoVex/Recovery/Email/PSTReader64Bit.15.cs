@@ -735,14 +735,18 @@ namespace PrinoVex.Recovery.Email
             return true;
         }
 
+        /// <summary>
+        /// Writes the scan to stream: this reader, the scanned file's name and the static tables
+        /// its folders and items are read from. deserializeAll reads it back.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool serializeAll()
+        public bool serializeAll(Stream stream)
         {
-            FileStream stream = null;
             try
             {
-                stream = new FileStream(@"D:\abc.sor", FileMode.Create);
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(stream, this);
+                formatter.Serialize(stream, new object[] { m_StrFileName, m_bRecoverDeletedItems, m_iString8CodePage });
                 formatter.Serialize(stream, PSTReaderManager.m_dTblEmail);
                 formatter.Serialize(stream, PSTReaderManager.m_dTblFolders);
                 formatter.Serialize(stream, PSTReaderManager.m_dTblHierarchy);
@@ -751,17 +755,40 @@ namespace PrinoVex.Recovery.Email
                 formatter.Serialize(stream, PSTReaderManager.m_genericItemsDictList);
                 formatter.Serialize(stream, PSTReaderManager.m_IDToNameDictList);
             }
-            catch (Exception)
+            catch (Exception exp)
             {
-            }
-            finally
-            {
-                if (stream != null)
-                {
-                    stream.Close();
-                }
+                m_objLogFile.Fatal(exp.Message);
+                m_objLogFile.Fatal(exp.StackTrace);
+                return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Reads a scan that serializeAll wrote and reopens the scanned file, from which the items
+        /// are read on demand. Throws when the stream holds no saved scan or the file is gone.
+        /// </summary>
+        public static PSTReader64Bit deserializeAll(Stream stream)
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            PSTReader64Bit readerObj = (PSTReader64Bit)formatter.Deserialize(stream);
+            object[] fileInfo = (object[])formatter.Deserialize(stream);
+            if (m_fileStream != null)
+                m_fileStream.Close();
+            m_fileStream = new FileStream((string)fileInfo[0], FileMode.Open, FileAccess.Read, FileShare.Read);
+            m_BinaryReader = new BinaryReader(m_fileStream);
+            m_fileSize = m_fileStream.Length;
+            m_StrFileName = (string)fileInfo[0];
+            m_bRecoverDeletedItems = (bool)fileInfo[1];
+            m_iString8CodePage = (int)fileInfo[2];
+            m_dTblEmail = (DataTable)formatter.Deserialize(stream);
+            m_dTblFolders = (DataTable)formatter.Deserialize(stream);
+            m_dTblHierarchy = (DataTable)formatter.Deserialize(stream);
+            m_uniqueIndexDictList = (LeafNodeDictionary<long, BTreeIndexLeafNode>)formatter.Deserialize(stream);
+            m_uniqueDescDictList = (LeafNodeDictionary<long, BTreeDescLeafNode>)formatter.Deserialize(stream);
+            m_genericItemsDictList = (LeafNodeDictionary<long, GenericItem>)formatter.Deserialize(stream);
+            m_IDToNameDictList = (LeafNodeDictionary<int, NameToIDEntry>)formatter.Deserialize(stream);
+            return readerObj;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

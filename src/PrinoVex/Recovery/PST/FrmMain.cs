@@ -284,6 +284,7 @@ public partial class FrmMain : Form
         if (se.StrStatus == "Conversion done successfully.")
         {
             closeToolStripMenuItem_Click(sender, new EventArgs());
+            return;
         }
 
                 if (!progressBar.Visible)
@@ -632,13 +633,27 @@ public partial class FrmMain : Form
             }
 
         }
+        if (!String.IsNullOrEmpty(m_StrFilePath))
+        {
+            Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Please close the currently scanned file first.", Choice.OK, IconType.INFORMATION);
+            return;
+        }
+        OpenFileDialog fDialog = new OpenFileDialog();
+        fDialog.Title = "Open Scan";
+        fDialog.Filter = "Saved Scan (*.sor)|*.sor";
+        fDialog.RestoreDirectory = true;
+        if (fDialog.ShowDialog() == DialogResult.OK)
+        {
+            loadScan(fDialog.FileName);
+        }
     }
 
     /// <summary>
-    /// This function will load scan.
+    /// This function will load scan and show it in the main control as a completed scan of its
+    /// file, which must still be where it was scanned; any other file is refused with a message.
     /// </summary>
     /// <param name="fileName">File name whose scan has to be loaded.</param>
-    private PSTReader32Bit loadScan(String fileName)
+    private PSTReader64Bit loadScan(String fileName)
     {
         // Scan has been already started so no need to proceed further.
         if (m_bWorkInProgressFlag)
@@ -649,7 +664,7 @@ public partial class FrmMain : Form
         }
 
         Stream openFileStream = null;
-        PSTReader32Bit lObj = null;
+        PSTReader64Bit lObj = null;
         try
         {
 
@@ -657,12 +672,20 @@ public partial class FrmMain : Form
             BinaryFormatter deserializer = new BinaryFormatter();
             openFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
             int iKeyInfo = (int)deserializer.Deserialize(openFileStream);
-            lObj = (PSTReader32Bit)deserializer.Deserialize(openFileStream);
-
-
+            lObj = PSTReader64Bit.deserializeAll(openFileStream);
+            MainControl.pstReaderGenericObj = lObj;
+            m_StrFilePath = PSTReaderManager.m_StrFileName;
+            SetHeaderTitle();
+            m_objMainCntrl.m_strFilePath = m_StrFilePath;
+            m_objMainCntrl.BringToFront();
+            m_objMainCntrl.populateTree();
+            enableAllControls();
         }
-        catch
+        catch (Exception exptLoad)
         {
+            m_objLogFile.Fatal(exptLoad.Message);
+            Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"),
+                "Selected file is not a saved scan, or its PST file is missing.", Choice.OK, IconType.INFORMATION);
         }
         finally
         {
@@ -678,7 +701,7 @@ public partial class FrmMain : Form
     /// This function will save the scan.
     /// </summary>
     /// <param name="fileName">Filename in which scan has to be saved.</param>
-    private void saveScan(PSTReader32Bit p_pstReaderObj, String fileName)
+    private void saveScan(PSTReader64Bit p_pstReaderObj, String fileName)
     {
         // Scan has been already started so no need to proceed further.
         if (m_bWorkInProgressFlag)
@@ -694,7 +717,8 @@ public partial class FrmMain : Form
 
             BinaryFormatter serializer = new BinaryFormatter();
             saveFileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-            serializer.Serialize(saveFileStream, p_pstReaderObj);
+            serializer.Serialize(saveFileStream, 1);
+            p_pstReaderObj.serializeAll(saveFileStream);
         }
         catch (Exception exptExport)
         {
@@ -1155,7 +1179,7 @@ public partial class FrmMain : Form
     private void openScanToolStripMenuItem_MouseEnter(object sender, System.EventArgs e)
     {
         m_strStatusBeforeMouseEnter = progressStatusLabel.Text;
-        progressStatusLabel.Text = "Click to open saved scan(*.ssf) from file.";
+        progressStatusLabel.Text = "Click to open saved scan(*.sor) from file.";
     }
 
     /// <summary>
@@ -1177,7 +1201,7 @@ public partial class FrmMain : Form
     private void saveScanToolStripMenuItem_MouseEnter(object sender, System.EventArgs e)
     {
         m_strStatusBeforeMouseEnter = progressStatusLabel.Text;
-        progressStatusLabel.Text = "Click to save current scan to file(*.ssf).";
+        progressStatusLabel.Text = "Click to save current scan to file(*.sor).";
     }
 
     /// <summary>
@@ -1371,15 +1395,15 @@ public partial class FrmMain : Form
         Gadgets.Util.ActivateProduct(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"));
         if (PrinoVex.Gadgets.Util.IsFullVersion())
         {
-            this.Text = System.Configuration.ConfigurationManager.AppSettings["AppName"] + " - Full Version" +
-                        System.Configuration.ConfigurationManager.AppSettings["Version"] ;
+            this.Text = System.Configuration.ConfigurationManager.AppSettings["AppName"] + " " +
+                        System.Configuration.ConfigurationManager.AppSettings["Version"] + " - Full Version";
             activateToolStripMenuItem.Enabled = false;
         }
         else
         {
-            this.Text = System.Configuration.ConfigurationManager.AppSettings["AppName"] +
-                     " - Demo Version" +
-                        System.Configuration.ConfigurationManager.AppSettings["Version"]; 
+            this.Text = System.Configuration.ConfigurationManager.AppSettings["AppName"] + " " +
+                     System.Configuration.ConfigurationManager.AppSettings["Version"] +
+                        " - Demo Version";
             activateToolStripMenuItem.Enabled = true;
         }
     }
@@ -1573,6 +1597,29 @@ public partial class FrmMain : Form
 
     private void Menu_SaveScan_Click(object sender, EventArgs e)
     {
+        saveScanToolStripMenuItem_Click(sender, e);
+    }
+
+    /// <summary>
+    /// Event handling for Save Scan menu item of file option in main menu bar.
+    /// </summary>
+    /// <param name="sender">Sender Form</param>
+    /// <param name="e">System Event Argument</param>
+    private void saveScanToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        if (String.IsNullOrEmpty(m_StrFilePath))
+        {
+            Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Please scan a PST file first to save its scan.", Choice.OK, IconType.INFORMATION);
+            return;
+        }
+        SaveFileDialog fDialog = new SaveFileDialog();
+        fDialog.Title = "Save Scan";
+        fDialog.Filter = "Saved Scan (*.sor)|*.sor";
+        fDialog.RestoreDirectory = true;
+        if (fDialog.ShowDialog() == DialogResult.OK)
+        {
+            saveScan((PSTReader64Bit)MainControl.pstReaderGenericObj, fDialog.FileName);
+        }
     }
 
     /// <summary>
@@ -1615,6 +1662,12 @@ public partial class FrmMain : Form
             try
             {
                 objSaveForm.Hide();
+                if (Company_Name.ToUpper() == "QUARENOR")
+                {
+                    EmailRecovery.QuarenorStatusForm objStatusForm = new EmailRecovery.QuarenorStatusForm();
+                    m_objMainCntrl.Status += new MainControl.StatusHandler(objStatusForm.ShowStatus);
+                    objStatusForm.Show(this);
+                }
                 m_objMainCntrl.RecoverAs(option, path, p_strNamingConv);
             }
             catch (Exception ex)

@@ -1663,7 +1663,6 @@ namespace PrinoVex.Recovery.PST
                 if (topNode.Nodes.Count == 0 && m_strDisplayMsg == "The PST file selected from " + m_strFilePath + " scanned successfully.")
                 {
                     m_strDisplayMsg = "Fail to recover : File is highly corrupted Or File is not a valid PST file, Please contact online support for assistance.";
-                    m_bWorkInProgressFlag = false;
                     StatusEventArgs e = new StatusEventArgs(100, m_strDisplayMsg);
                     if (Status != null)
                     {
