@@ -16,6 +16,7 @@ namespace EmailRecovery.Tests
         static List<KeyValuePair<int, object>> ReadAll(string file)
         {
             PSTReaderManager.Init(10);
+            PSTReaderManager.IsPreview = false; // a preview elsewhere leaves it set; items here are read whole
             PSTReaderManager reader;
             string path = Path.Combine(TestData.Dir, file);
             Assert.True(PSTReaderManager.CheckFileFormat(path, out reader));

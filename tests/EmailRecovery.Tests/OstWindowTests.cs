@@ -225,7 +225,7 @@ namespace EmailRecovery.Tests
                     await run.Until(() => FrmMain.pstReaderGenericObj == null);
                     run.Form.closeToolStripMenuItem_Click(run.Form.Menu_Close, EventArgs.Empty);
                     Assert.Equal("Previous work in progress, Are you sure you want to cancel it ?", run.Messages[1]);
-                    File.WriteAllText(fifo, "not a store");
+                    Task.Run(() => File.WriteAllText(fifo, "not a store"));
                     await run.Until(() => run.Messages.Count == 3);
                     Assert.Equal("Failed to Recover : Invalid PST file format", run.Messages[2]);
                 });

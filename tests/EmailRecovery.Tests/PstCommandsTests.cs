@@ -17,8 +17,8 @@ namespace EmailRecovery.Tests
     [Collection("Reader")]
     public class PstCommandsTests
     {
-        /// <summary>Destination of the conversions (the same in every domain).</summary>
-        static readonly string Out = Path.Combine(Path.GetTempPath(), "pst-commands-out");
+        /// <summary>Destination of the conversions: the same in every domain of this test run.</summary>
+        static readonly string Out = Path.Combine(Path.GetTempPath(), "pst-commands-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
         /// <summary>Acts on the dialog a command is about to open as soon as it is up, ahead of the helper's answer.</summary>
         static void OnDialog(Control owner, Func<Form, bool> which, Action<Form> act)

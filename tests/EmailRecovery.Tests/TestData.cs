@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using Xunit;
+
+// Forms draw through libgdiplus, which is not safe to drive from several test classes at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EmailRecovery.Tests
 {
