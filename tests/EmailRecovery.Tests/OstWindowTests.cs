@@ -13,7 +13,8 @@ using Xunit;
 
 namespace EmailRecovery.Tests
 {
-    /// <summary>Runs the OST window on a UI thread of its own; a timer answers its dialogs.</summary>
+    /// <summary>Runs the OST window on a UI thread of its own; a timer answers its dialogs. Scripts
+    /// complete synchronously: Until pumps the window's messages itself.</summary>
     sealed class OstRun
     {
         public readonly List<string> Messages = new List<string>();
@@ -30,11 +31,16 @@ namespace EmailRecovery.Tests
                 closer.Tick += (s, e) => run.AnswerBoxes();
                 closer.Start();
                 run.Form = new FrmMain();
-                run.Form.Shown += async (s, e) =>
+                run.Form.Shown += (s, e) =>
                 {
                     SynchronizationContext.SetSynchronizationContext(new FormContext(run.Form));
                     run.Messages.Clear();
-                    try { await script(run); }
+                    try
+                    {
+                        Task done = script(run);
+                        run.Until(() => done.IsCompleted);
+                        done.GetAwaiter().GetResult();
+                    }
                     catch (Exception ex) { error = ex; }
                     if (!run.Form.IsDisposed) run.Form.Dispose();
                 };
@@ -80,21 +86,26 @@ namespace EmailRecovery.Tests
             bar.Items.Cast<ToolStripItem>().Concat(bar.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>())).First(i => i.Name == item).PerformClick();
         }
 
-        public async Task Until(Func<bool> done)
+        public Task Until(Func<bool> done)
         {
-            for (int i = 0; i < 1200 && !done(); i++) await Task.Delay(50);
+            for (int i = 0; i < 1200 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
             Assert.True(done(), "timed out");
+            return Task.CompletedTask;
         }
 
         /// <summary>What Open OST does once its dialog has given the file: close, then scan.</summary>
-        public async Task Scan(string file)
+        public Task Scan(string file)
         {
             int seen = Messages.Count;
             Set("m_StrFilePath", file);
             Form.closeToolStripMenuItem_Click(Form.Menu_OpenPST, EventArgs.Empty);
             Set("m_bWorkInProgressFlag", true);
             Set("m_bRecoverFlag", Call("recover"));
-            await Until(() => Messages.Count > seen);
+            return Until(() => Messages.Count > seen);
         }
     }
 

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using PrinoVex.Recovery.PST;
 using Xunit;
+using static EmailRecovery.Tests.WizardRun;
 
 namespace EmailRecovery.Tests
 {
@@ -41,7 +42,7 @@ namespace EmailRecovery.Tests
                 object before = poster.GetValue(null);
                 run.Form.Shown += async (s, e) =>
                 {
-                    poster.SetValue(null, run.Form);
+                    poster.SetValue(null, run.Form); System.IO.File.AppendAllText("/tmp/wiz/diag.txt", "=== start\n");
                     closer.Start();
                     try { await script(run); }
                     catch (Exception ex) { error = ex; }
@@ -61,6 +62,7 @@ namespace EmailRecovery.Tests
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
             {
+                System.IO.File.AppendAllText("/tmp/wiz/diag.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " box " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + "\n");
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 Button[] buttons = box.Controls.OfType<Button>().ToArray();
                 (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons[0]).PerformClick();
@@ -69,7 +71,8 @@ namespace EmailRecovery.Tests
 
         public async Task Until(Func<bool> done)
         {
-            for (int i = 0; i < 2400 && !done(); i++) await Task.Delay(50);
+            System.IO.File.AppendAllText("/tmp/wiz/diag.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " until " + Messages.Count + " title " + Form.Controls.Find("labelTitle", true)[0].Text + "\n");
+            for (int i = 0; i < 2400 && !done(); i++) { await Task.Delay(50); if (i % 40 == 0) { var mc = Form.Controls.Find("folderTree", true)[0]; Control m = mc; while (!(m is MainControl)) m = m.Parent; var t = typeof(MainControl); System.IO.File.AppendAllText("/tmp/wiz/diag.txt", "scan=" + ((System.ComponentModel.BackgroundWorker)t.GetField("scanThread", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(m)).IsBusy + " conv=" + ((System.ComponentModel.BackgroundWorker)t.GetField("Convert_Thread", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(m)).IsBusy + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.InvokeRequired)) + "\n"); } }
             Assert.True(done(), "timed out");
         }
     }
@@ -96,35 +99,35 @@ namespace EmailRecovery.Tests
                 WizardRun.Go(async run =>
                 {
                     CDTFrmMain form = run.Form;
-                    Func<string, string> text = name => WizardRun.Find<Control>(form, name).Text;
-                    Button next = WizardRun.Find<Button>(form, "btnNext");
-                    WizardRun.Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
+                    Func<string, string> text = name => Find<Control>(form, name).Text;
+                    Button next = Find<Button>(form, "btnNext");
+                    Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
                     next.PerformClick();
                     Assert.Equal(new[] { "Please select the Outlook (.PST file) first." }, run.Messages);
                     Assert.Equal("Mail Sources", text("labelTitle"));
 
-                    WizardRun.Find<TextBox>(form, "textBoxSrcPSTPath").Text = Path.Combine(TestData.Dir, "mailing-list.pst");
+                    Find<TextBox>(form, "textBoxSrcPSTPath").Text = Path.Combine(TestData.Dir, "mailing-list.pst");
                     next.PerformClick();
                     await run.Until(() => run.Messages.Count == 2);
                     Assert.Contains("mailing-list.pst scanned successfully", run.Messages[1]);
-                    Assert.Equal(new[] { "Deleted Items", "dev_age_apache_org" }, WizardRun.Find<TreeView>(form, "folderTree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal(new[] { "Deleted Items", "dev_age_apache_org" }, Find<TreeView>(form, "folderTree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                     next.PerformClick();
-                    WizardRun.Find<CDTOptionCntrl>(form, "CDTOptionCntrl").m_strPathDestination = dest;
-                    WizardRun.Find<RadioButton>(form, "radioBtnEML").Checked = true;
-                    WizardRun.Find<ComboBox>(form, "comboBoxNamingConvention").SelectedIndex = 0;
+                    Find<CDTOptionCntrl>(form, "CDTOptionCntrl").m_strPathDestination = dest;
+                    Find<RadioButton>(form, "radioBtnEML").Checked = true;
+                    Find<ComboBox>(form, "comboBoxNamingConvention").SelectedIndex = 0;
                     next.PerformClick();
                     Assert.Equal("*", text("lbelTotalCnt"));
-                    WizardRun.Find<Button>(form, "btnExport").PerformClick();
+                    Find<Button>(form, "btnExport").PerformClick();
                     await run.Until(() => run.Messages.Count == 3);
                     Assert.Equal("Conversion done successfully.", run.Messages[2]);
                     Assert.Equal(10, Directory.GetFiles(Path.Combine(dest, "mailing-list", "dev_age_apache_org"), "*.eml").Length);
                     Assert.Equal(new[] { "dev_age_apache_org", "10", "1", "100%" }, new[] { "lbelCurrentFolderPath", "lbelTotalCnt", "lblFolderCnt", "labelPercentage" }.Select(text));
                     Assert.Contains("_age", text("lblCurrentSubject"));
 
-                    WizardRun.Find<Button>(form, "btnBack").PerformClick();
+                    Find<Button>(form, "btnBack").PerformClick();
                     Assert.Equal("Selection Details", text("labelTitle"));
-                    Assert.False(WizardRun.Find<Button>(form, "btnExport").Visible);
+                    Assert.False(Find<Button>(form, "btnExport").Visible);
 
                     form.Close();
                     Assert.False(form.IsDisposed);
@@ -160,18 +163,18 @@ namespace EmailRecovery.Tests
                 using (CDTFrmMain form = new CDTFrmMain())
                 {
                     form.Show();
-                    Assert.Equal(last, WizardRun.Find<Label>(form, "labelPSTFileName").Text);
+                    Assert.Equal(last, Find<Label>(form, "labelPSTFileName").Text);
 
-                    CDTUserCntrl picker = WizardRun.Find<CDTUserCntrl>(form, "CDTUserCntrl");
-                    WizardRun.Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
-                    picker.m_strPathSource = WizardRun.Find<TextBox>(form, "textBoxSrcPSTPath").Text = files[0];
-                    WizardRun.Find<RadioButton>(form, "radioBtnDefaultOutlook").Checked = true;
+                    CDTUserCntrl picker = Find<CDTUserCntrl>(form, "CDTUserCntrl");
+                    Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
+                    picker.m_strPathSource = Find<TextBox>(form, "textBoxSrcPSTPath").Text = files[0];
+                    Find<RadioButton>(form, "radioBtnDefaultOutlook").Checked = true;
                     Assert.Null(picker.m_strPathSource);
                     Assert.Equal(last, picker.labelPSTFileName.Text);
 
                     Registry.CurrentUser.DeleteSubKeyTree(ProfilesKey, false);
-                    WizardRun.Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
-                    WizardRun.Find<RadioButton>(form, "radioBtnDefaultOutlook").Checked = true;
+                    Find<RadioButton>(form, "radioBtnSelectPST").Checked = true;
+                    Find<RadioButton>(form, "radioBtnDefaultOutlook").Checked = true;
                     Assert.Equal("Unable to load default outlook file", picker.textBoxDefaultPSTPath.Text);
                 }
             }
