@@ -42,7 +42,7 @@ namespace EmailRecovery.Tests
                 object before = poster.GetValue(null);
                 run.Form.Shown += async (s, e) =>
                 {
-                    poster.SetValue(null, run.Form); System.IO.File.AppendAllText("/tmp/wiz/diag.txt", "=== start\n");
+                    poster.SetValue(null, run.Form);
                     closer.Start();
                     try { await script(run); }
                     catch (Exception ex) { error = ex; }
@@ -62,24 +62,24 @@ namespace EmailRecovery.Tests
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
             {
-                System.IO.File.AppendAllText("/tmp/wiz/diag.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " box " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + "\n");
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 Button[] buttons = box.Controls.OfType<Button>().ToArray();
                 (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons[0]).PerformClick();
             }
         }
 
+        /// <summary>Waits for the condition with no message box open, so the next step runs in the main loop.</summary>
         public async Task Until(Func<bool> done)
         {
-            System.IO.File.AppendAllText("/tmp/wiz/diag.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " until " + Messages.Count + " title " + Form.Controls.Find("labelTitle", true)[0].Text + "\n");
-            for (int i = 0; i < 2400 && !done(); i++) { await Task.Delay(50); if (i % 40 == 0) { var mc = Form.Controls.Find("folderTree", true)[0]; Control m = mc; while (!(m is MainControl)) m = m.Parent; var t = typeof(MainControl); System.IO.File.AppendAllText("/tmp/wiz/diag.txt", "scan=" + ((System.ComponentModel.BackgroundWorker)t.GetField("scanThread", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(m)).IsBusy + " conv=" + ((System.ComponentModel.BackgroundWorker)t.GetField("Convert_Thread", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(m)).IsBusy + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.InvokeRequired)) + "\n"); } }
-            Assert.True(done(), "timed out");
+            Func<bool> settled = () => done() && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm");
+            for (int i = 0; i < 2400 && !settled(); i++) await Task.Delay(50);
+            Assert.True(settled(), "timed out");
         }
     }
 
     /// <summary>
     /// Alone: the wizard scans (as the reader tests do), writes the profiles the registry tests
-    /// write, and a window made on another thread meanwhile can stall its scan under Mono.
+    /// write, and while it runs takes over the thread Mono posts awaits and worker results to.
     /// </summary>
     [CollectionDefinition("Wizard", DisableParallelization = true)]
     public class WizardCollection
