@@ -40,6 +40,7 @@ namespace EmailRecovery.Tests
                 // first control in the process; while the wizard runs they come to its thread.
                 FieldInfo poster = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
                 object before = poster.GetValue(null);
+                bool finished = false;
                 run.Form.Shown += async (s, e) =>
                 {
                     poster.SetValue(null, run.Form);
@@ -47,9 +48,16 @@ namespace EmailRecovery.Tests
                     try { await script(run); }
                     catch (Exception ex) { error = ex; }
                     poster.SetValue(null, before);
-                    if (!run.Form.IsDisposed) run.Form.Dispose();
+                    finished = true;
                 };
-                Application.Run(run.Form);
+                // A loop of its own: Mono can lose the quit of a second thread's Application.Run.
+                run.Form.Show();
+                while (!finished)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                if (!run.Form.IsDisposed) run.Form.Dispose();
                 closer.Dispose();
             });
             ui.SetApartmentState(ApartmentState.STA);
