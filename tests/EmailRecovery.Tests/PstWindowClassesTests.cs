@@ -1,16 +1,12 @@
 using System.Windows.Forms;
 using PrinoVex.Recovery.PST;
 using Xunit;
+using static EmailRecovery.Tests.PstWindowTests;
 
 namespace EmailRecovery.Tests
 {
     public class PstWindowClassesTests
     {
-        static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void SaveFormSendsItsChoicesOnlyOnceADestinationIsGiven()
         {

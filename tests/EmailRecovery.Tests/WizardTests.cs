@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using PrinoVex.Recovery.PST;
 using Xunit;
-using static EmailRecovery.Tests.WizardRun;
+using static EmailRecovery.Tests.PstWindowTests;
 
 namespace EmailRecovery.Tests
 {
@@ -21,11 +21,6 @@ namespace EmailRecovery.Tests
         public readonly List<string> Messages = new List<string>();
         public string Answer = "No";
         public CDTFrmMain Form;
-
-        public static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true)[0];
-        }
 
         public static void Go(Func<WizardRun, Task> script)
         {
