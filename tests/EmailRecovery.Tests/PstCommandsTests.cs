@@ -69,16 +69,16 @@ namespace EmailRecovery.Tests
                 before = alerts.Count;
                 SaveAs(form, "EML", Out);
                 Until(() => statuses.Contains("0 Ready"));
-                return lines.Concat(alerts.Skip(before).Where(a => a != "Save Options")).Concat(statuses).Concat(new[] { form.Text });
+                return lines.Concat(alerts.Skip(before).Where(a => a != "Save Options")).Concat(statuses).Concat(new[] { form.Text, Status(form) });
             });
             string[] written = Directory.GetFiles(Out, "*", SearchOption.AllDirectories).Select(f => f.Substring(Out.Length + 1)).ToArray();
             Directory.Delete(Out, true);
 
             Assert.Equal(new[] { "10 You are currently using the demo version of the product. Please upgrade to full version by clicking the Buy button from menu.",
                 "PrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", "Ready",
-                "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.", "Conversion done successfully.",
+                "Conversion done successfully.",
                 "0 Converting...", "33 Converting...", "67 Converting...", "100 Conversion done successfully.", "0 Ready",
-                "PrinoVex PST Recovery 1.0 - Demo Version " }, seen);
+                "PrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", "Ready" }, seen);
             Assert.Equal(10, written.Length);
             Assert.Contains(Path.Combine("mailing-list", "dev_age_apache_org", "_I_ Usage of containment op instead of equal in property constraints (for lists and maps) _age_.eml"), written);
         }

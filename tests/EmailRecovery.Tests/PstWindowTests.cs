@@ -254,7 +254,6 @@ namespace EmailRecovery.Tests
 
             Assert.Equal(new[] { "Open File", "Select PST File Format",
                 "Failed to Recover : File is highly corrupted, Please contact online customer support for assistance.",
-                "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.",
                 "100 Failed to Recover : File is highly corrupted, Please contact online customer support for assistance.",
                 "PrinoVex PST Recovery 1.0 - Demo Version ", "Outlook (.PST) File", "False",
                 "Fail to recover : File is highly corrupted Or File is not a valid PST file, Please contact online support for assistance.", "0" }, seen);
@@ -277,16 +276,23 @@ namespace EmailRecovery.Tests
         }
 
         [Fact]
-        public void QuarenorShowsTheScanViewAtOnceWithoutHelp()
+        public void QuarenorShowsTheScanViewAtOnceWithoutHelpAndClosesAFailedScanByItself()
         {
+            string file = Path.Combine(Path.GetTempPath(), "not-a-pst.pst");
+            File.WriteAllText(file, "This is not an Outlook data file.");
             string[] seen = Run("QUARENOR", (form, alerts) =>
             {
                 Control.ControlCollection panel = Find<Panel>(form, "panelForUsrControl").Controls;
                 ToolStripItemCollection help = ((ToolStripMenuItem)form.mainMenu.Items["helpToolStripMenuItem"]).DropDownItems;
-                return new[] { panel.Count + " " + panel[0].GetType().Name, help["helpContentsToolStripMenuItem"].Available + " " + help["aboutUsToolStripMenuItem"].Available, form.mainToolBar.Items["Menu_Help"].Available.ToString() };
+                var lines = new List<string> { panel.Count + " " + panel[0].GetType().Name, help["helpContentsToolStripMenuItem"].Available + " " + help["aboutUsToolStripMenuItem"].Available, form.mainToolBar.Items["Menu_Help"].Available.ToString() };
+                Open(form, alerts, Path.Combine(Path.GetTempPath(), "not-a-pst.pst"));
+                return lines.Concat(new[] { alerts.Last(), form.Text, View(form).folderTree.Nodes[0].Text, form.mainToolBar.Items["Menu_Close"].Enabled.ToString() });
             });
+            File.Delete(file);
 
-            Assert.Equal(new[] { "1 MainControl", "False True", "False" }, seen);
+            Assert.Equal(new[] { "1 MainControl", "False True", "False",
+                "Failed to Recover : File is highly corrupted, Please contact online customer support for assistance.",
+                "PrinoVex PST Recovery 1.0 - Demo Version ", "Outlook (.PST) File", "False" }, seen);
         }
     }
 }

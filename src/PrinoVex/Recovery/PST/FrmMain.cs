@@ -154,6 +154,7 @@ public partial class FrmMain : Form
     {
             m_objMainCntrl = new MainControl("", this);
             m_objMainCntrl.Status += new MainControl.StatusHandler(update_Status);
+            m_objMainCntrl.CloseFile += new MainControl.CloseFileEventHandler(closeFileExplicitly);
             m_objMainCntrl.Dock = DockStyle.Fill;
             panelForUsrControl.Controls.Clear();
             panelForUsrControl.Controls.Add(m_objMainCntrl);
@@ -281,10 +282,9 @@ public partial class FrmMain : Form
     {
         mainControlFlag = true;
 
-        if (se.StrStatus == "Conversion done successfully.")
+        if (se.StrStatus == "Export completed successfully.")
         {
             closeToolStripMenuItem_Click(sender, new EventArgs());
-            return;
         }
 
                 if (!progressBar.Visible)
@@ -995,7 +995,8 @@ public partial class FrmMain : Form
             }
             else
             {
-                DialogResult result = PrinoVex.Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.", Choice.YESNO, IconType.QUESTION);
+                // A close that the scan asks for after a failure needs no answer.
+                DialogResult result = m_bClosefileExplicitly ? DialogResult.Yes : PrinoVex.Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.", Choice.YESNO, IconType.QUESTION);
                 if (result == System.Windows.Forms.DialogResult.No)
                 {
                     return;
@@ -1023,7 +1024,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                DialogResult result = PrinoVex.Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.", Choice.YESNO, IconType.QUESTION);
+                DialogResult result = m_bClosefileExplicitly ? DialogResult.Yes : PrinoVex.Gadgets.Util.ShowAlert(Company_Name, PrinoVex.UIFramework.Settings.GetSettingValue("AppName"), "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.", Choice.YESNO, IconType.QUESTION);
 
                 if (result != System.Windows.Forms.DialogResult.No)
                 {
