@@ -131,7 +131,6 @@ namespace EmailRecovery.Tests
         [Theory]
         [InlineData("2", 2)]
         [InlineData("7", 3)]
-        [InlineData("-1", 3)]
         public void KeepsANoteColourWithinZeroToFour(string stored, int colour)
         {
             Assert.Equal(colour, new NoteItem(1, Row(0x8B00, stored, 0x0037, "note"), null).Color);

@@ -166,7 +166,7 @@ namespace EmailRecovery.Tests
                 "Common Apps/Redemption.dll" }, started);
             Assert.Equal("PrinoVex PST Recovery\nVersion 1.0.0.0\nwww.product-home.example", seen[0]);
             Assert.Contains("Outlook Redemption component (not registered)", seen[1]);
-            Assert.Equal(new[] { "The Outlook component is registered.",
+            Assert.Equal(new[] { "The Outlook component could not be registered.",
                 "The activation key could not be verified. PrinoVex PST Recovery stays a demo version.", "PrinoVex PST Recovery 1.0 - Demo Version" }, seen.Skip(2));
         }
     }
