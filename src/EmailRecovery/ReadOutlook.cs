@@ -25,8 +25,8 @@ namespace EmailRecovery
         string P_Type;
 
         /// <summary>
-        /// Throws if the profiles key is absent, because OpenSubKey then returns null and GetValue
-        /// is called on it. When DefaultProfile is missing, the stored name becomes "0" rather than
+        /// If the profiles key is absent, the stored name is left null. When DefaultProfile is
+        /// missing, the stored name becomes "0" rather than
         /// null.
         /// </summary>
         public ReadOutlook()
@@ -34,7 +34,7 @@ namespace EmailRecovery
             m_strRegisteryPath = "Software\\Microsoft\\Windows NT\\CurrentVersion\\Windows Messaging Subsystem\\Profiles";
             m_strProfile = "DefaultProfile";
             key = Registry.CurrentUser.OpenSubKey(m_strRegisteryPath);
-            f_strDefaultProfileName = key.GetValue(m_strProfile, 0).ToString();
+            f_strDefaultProfileName = key == null ? null : key.GetValue(m_strProfile, 0).ToString();
         }
 
         /// <summary>
@@ -173,8 +173,8 @@ namespace EmailRecovery
         }
 
         /// <summary>
-        /// Builds the path by keeping each nonzero element as a character, which drops the zero
-        /// bytes of wide-character storage. The built string is returned whether or not the file
+        /// Builds the path by decoding byte storage as wide characters, or else by keeping each
+        /// nonzero element as a character. The built string is returned whether or not the file
         /// exists.
         /// </summary>
         private string PSTFileName(Object PSTGuid)
@@ -187,6 +187,10 @@ namespace EmailRecovery
 
                 regKeys = Registry.CurrentUser.OpenSubKey(PSTGuid.ToString());
                 var value = regKeys.GetValue(strPSTLocation, 0);
+                var bytes = value as byte[];
+                if (bytes != null)
+                    strPSTFile = System.Text.Encoding.Unicode.GetString(bytes).Replace("\0", "");
+                else
                 foreach (var val in (System.Collections.IEnumerable)value)
                 {
                     if (Convert.ToInt32(val) > 0)
