@@ -486,7 +486,7 @@ namespace PrinoVex.Recovery.Email
 
             p_FolderArrObj = new Folder[0];
             // Unlike GetSubFoldersList, this filter compares Parent ID without quotes. Column
-            // names here are parsed as decimal, where the constructors parse them as hex.
+            // names here are parsed as hex, as in the constructors.
             DataRow[] rows = p_FolderTbl.Select("[Parent ID] = " + m_FolderID.ToString());
 
             p_FolderArrObj = new Folder[rows.Length];
@@ -495,6 +495,7 @@ namespace PrinoVex.Recovery.Email
                 for (int j = 0; j < rows.Length; j++)
                 {
                     row = rows[j];
+                    p_FolderArrObj[j] = new Folder();
                     for (int x = 0; x < row.Table.Columns.Count; x++)
                     {
                         try
@@ -503,13 +504,13 @@ namespace PrinoVex.Recovery.Email
                             switch (strName)
                             {
                                 case "Folder ID":
-                                    // Here Folder ID and Parent ID are read as long values, while
-                                    // the constructors parse them from strings.
-                                    p_FolderArrObj[j].m_FolderID = (long)row["Folder ID"];
+                                    // Folder ID and Parent ID are parsed from strings, as in the
+                                    // constructors.
+                                    p_FolderArrObj[j].m_FolderID = long.Parse((string)row["Folder ID"]);
                                     break;
 
                                 case "Parent ID":
-                                    p_FolderArrObj[j].m_ParentID = (long)row["Parent ID"];
+                                    p_FolderArrObj[j].m_ParentID = long.Parse((string)row["Parent ID"]);
                                     break;
 
                                 case "Absolute Path":
@@ -517,15 +518,14 @@ namespace PrinoVex.Recovery.Email
                                     break;
 
                                 case "Is Deleted":
-                                    // Is Deleted is read with bool.Parse here, so only "True" or
-                                    // "False" text is accepted. The constructors test for "1"
-                                    // instead.
-                                    p_FolderArrObj[j].m_isDeleted = bool.Parse((string)row["Is Deleted"]);
+                                    // Only the text "1" marks the folder deleted, as in the
+                                    // constructors.
+                                    p_FolderArrObj[j].m_isDeleted = (int.Parse((string)row["Is Deleted"]) == 1) ? true : false;
                                     break;
 
                                 default:
                                     {
-                                        intValue = int.Parse(strName);
+                                        intValue = int.Parse(strName, System.Globalization.NumberStyles.HexNumber);
                                         if (PSTReader32Bit.getItemNameFrmItemType(intValue, ref strValue))
                                         {
                                             switch (strValue)
