@@ -155,7 +155,7 @@ namespace PrinoVex.Recovery.Email
                         {
                             FileOffset = (long)m_arrSIBlockMarkLst[k],
                             Id = BlkIndex,
-                            itemType = BlockType.SLBlockType,
+                            itemType = BlockType.SIBlockType,
                             size = IndCountEx
                         };
                         //Start Linking nodes to form useful tree stucture
