@@ -504,14 +504,12 @@ namespace PrinoVex.Recovery.Email
                             switch (m_lMarker)
                             {
                                 case 0x8080: // Index Marker
-                                    // Hits past the first 16 bytes of a chunk are stored 16 bytes
-                                    // before the marker; hits in the first 16 bytes are stored at
-                                    // the marker itself.
-                                    lCurrentPosition = m_fileStream.Position - dataBytes.Length + (iIndex < 16 ? iIndex : iIndex - 16);
+                                    // Hits are stored at the marker itself.
+                                    lCurrentPosition = m_fileStream.Position - dataBytes.Length + iIndex;
                                     m_arrIndexMarkLst.Add(lCurrentPosition);
                                     break;
                                 case 0x8181: // Descriptor Marker
-                                    lCurrentPosition = m_fileStream.Position - dataBytes.Length + (iIndex < 16 ? iIndex : iIndex - 16);
+                                    lCurrentPosition = m_fileStream.Position - dataBytes.Length + iIndex;
                                     m_arrDescMarkLst.Add(lCurrentPosition);
                                     break;
                             }
@@ -641,9 +639,8 @@ namespace PrinoVex.Recovery.Email
                             "; Exception 1: " + ex.Message);
                         if (m_fileStream.Position < t.endPos)
                         {
-                            // After a failure, resume from the last marker found in this range so
+                            // After a failure, go on with the next chunk of this range so
                             // the scan can go on.
-                            m_fileStream.Position = lCurrentPosition;
                             continue;
                         }
                         else
@@ -653,7 +650,7 @@ namespace PrinoVex.Recovery.Email
                     }
                 }
                 // doneEvent is set on a normal finish or a stop request; an exception in the outer
-                // try skips it.
+                // try sets it in the catch.
                 t.doneEvent.Set();
                 m_objLogFile.Info("findObjectsMarker: File scanned successfully from " + t.startPos + " to " + t.endPos);
             }
@@ -661,6 +658,7 @@ namespace PrinoVex.Recovery.Email
             {
                 m_objLogFile.Fatal(ex.Message);
                 m_objLogFile.Fatal(ex.StackTrace);
+                t.doneEvent.Set();
             }
         }
 
