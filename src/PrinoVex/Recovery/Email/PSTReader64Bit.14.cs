@@ -547,7 +547,7 @@ namespace PrinoVex.Recovery.Email
                 {
                     try
                     {
-                        strTpName = (string)sortedRows[i]["3001"];
+                        strTpName = Convert.ToString(sortedRows[i]["3001"]);
                         // '%' is escaped first so the escapes added for '/' and '\' are not
                         // escaped again. For example, "A/B%" becomes "A%2FB%25". This keeps the
                         // '\' separators in Absolute Path unambiguous.
@@ -611,7 +611,7 @@ namespace PrinoVex.Recovery.Email
                                 {
                                     long llVirtualFolderID = long.Parse((string)m_dTblHierarchy.Rows[j]["67f2"]);
                                     long llActualFolderID = long.Parse((string)m_dTblHierarchy.Rows[j]["Folder ID"]);
-                                    string sFolderName = (string)m_dTblHierarchy.Rows[j]["3001"];
+                                    string sFolderName = Convert.ToString(m_dTblHierarchy.Rows[j]["3001"]);
                                     if (llFolderID == llVirtualFolderID && llActualFolderID == llFilParentID)
                                     {
                                         sortedRows[i]["Is Deleted"] = "0";
