@@ -552,7 +552,7 @@ namespace PrinoVex.Recovery.Email
                             {
                                 _mStream = new MemoryStream((byte[])p_contItemObj.ByteArrPages[iPageNoOfRefValue]);
                                 _mBinaryReader = new BinaryReader(_mStream);
-                                if (iRecNoOfRefValue >= 0 && iRecNoOfRefValue < ((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray.Count)
+                                if (iRecNoOfRefValue >= 0 && (iRecNoOfRefValue + 1) < ((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray.Count)
                                 {
                                     iByteOffsetOfMapRecord2 = (int)((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray[iRecNoOfRefValue];
                                     iNextColumnDataOffset2 = (int)((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray[iRecNoOfRefValue + 1];
@@ -582,7 +582,7 @@ namespace PrinoVex.Recovery.Email
                                 {
                                     _mStream = new MemoryStream((byte[])p_contItemObj.ByteArrPages[iPageNoOfRefValue]);
                                     _mBinaryReader = new BinaryReader(_mStream);
-                                    if (iRecNoOfRefValue >= 0 && iRecNoOfRefValue < ((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray.Count)
+                                    if (iRecNoOfRefValue >= 0 && (iRecNoOfRefValue + 1) < ((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray.Count)
                                     {
                                         iByteOffsetOfMapRecord2 = (int)((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray[iRecNoOfRefValue];
                                         iNextColumnDataOffset2 = (int)((MessageItem.PageData)p_contItemObj.PDataPages[iPageNoOfRefValue]).IndexArray[iRecNoOfRefValue + 1];
