@@ -598,12 +598,12 @@ namespace PrinoVex.Recovery.Email
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
 
-            // An item counts as not deleted only when recovery of deleted items is switched on and
-            // checkIsDeleted returns false for this id. When the switch is off, checkIsDeleted is
-            // never called and the item keeps the deleted mark set above.
+            // When recovery of deleted items is switched on, an item counts as not deleted only
+            // when checkIsDeleted returns false for this id. When the switch is off, checkIsDeleted
+            // is never called and the deleted mark set above is cleared.
             bool bCheckDeleted = PSTReaderManager.m_bRecoverDeletedItems
                                 ? checkIsDeleted(p_msgID)
-                                : true;
+                                : false;
 
             if (!bCheckDeleted)
             {
