@@ -83,6 +83,8 @@ namespace EmailRecovery.Tests
 
         /// <summary>The next file the Open dialog is given.</summary>
         static string s_file;
+        /// <summary>While set, questions are answered No and dialogs cancelled.</summary>
+        static bool s_no;
         static readonly HashSet<Form> s_answered = new HashSet<Form>();
 
         static void Answer(List<string> alerts)
@@ -108,7 +110,8 @@ namespace EmailRecovery.Tests
                 name.Text = s_file;
             foreach (RadioButton unicode in all.Where(c => c.Name == "rad64BitFormat"))
                 unicode.Checked = true;
-            ((Button)all.First(c => c is Button && new[] { "Yes", "OK", "Open" }.Contains(c.Text))).PerformClick();
+            string[] replies = s_no ? new[] { "No", "Cancel", "OK" } : new[] { "Yes", "OK", "Open" };
+            ((Button)replies.Select(r => all.FirstOrDefault(c => c is Button && c.Text == r)).First(c => c != null)).PerformClick();
         }
 
         static IEnumerable<Control> All(Control c)
@@ -260,18 +263,23 @@ namespace EmailRecovery.Tests
         }
 
         [Fact]
-        public void CloseAsksAndLeavesAnEmptyView()
+        public void CloseAsksAndLeavesAnEmptyViewAndAnsweredNoKeepsTheFileOpen()
         {
             string[] seen = Run("PRINOVEX", (form, alerts) =>
             {
                 RecentFiles.AddFile(Pst("mailing-list.pst"));
                 Open(form, alerts, Pst("mailing-list.pst"), true);
                 MainControl scanned = View(form);
+                s_no = true;
                 form.mainToolBar.Items["Menu_Close"].PerformClick();
-                return new[] { alerts.Last(), form.Text, (View(form) != scanned).ToString(), View(form).folderTree.Nodes[0].Text, form.mainToolBar.Items["Menu_Close"].Enabled.ToString() };
+                form.mainToolBar.Items["Menu_OpenPST"].PerformClick();
+                s_no = false;
+                string kept = alerts.Last();
+                form.mainToolBar.Items["Menu_Close"].PerformClick();
+                return new[] { kept, alerts.Last(), form.Text, (View(form) != scanned).ToString(), View(form).folderTree.Nodes[0].Text, form.mainToolBar.Items["Menu_Close"].Enabled.ToString() };
             });
 
-            Assert.Equal(new[] { "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.",
+            Assert.Equal(new[] { "Please close the currently scanned file first.", "Are you sure you would like to close currently scanned file? Click Yes to close or No to continue.",
                 "PrinoVex PST Recovery 1.0 - Demo Version ", "True", "Outlook (.PST) File", "False" }, seen);
         }
 

@@ -985,7 +985,6 @@ public partial class FrmMain : Form
         }
 
 
-        m_StrFilePath = "";
         Boolean bNormalClose = false;
         if (Company_Name.ToUpper() == "PRINOVEX" && panelForUsrControl.Controls[0].Visible)
         {
@@ -1037,6 +1036,8 @@ public partial class FrmMain : Form
 
         if (!bNormalClose)
             return;
+
+        m_StrFilePath = "";
 
         progressBar.Value = 0;
         progressPercentLabel.Text = "0 %";
