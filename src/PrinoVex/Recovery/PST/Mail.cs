@@ -329,15 +329,14 @@ namespace PrinoVex.Recovery.PST
         }
 
         /// <summary>
-        /// Reports success whenever SaveEml does not throw. Its return value is not checked.
+        /// Reports success only when SaveEml returns true and does not throw.
         /// </summary>
         public bool Save(string Path)
         {
             bool blnResult = false;
             try
             {
-                m_objEmail.SaveEml(Path);
-                blnResult=true;
+                blnResult = m_objEmail.SaveEml(Path);
             }
             catch (Exception ex)
             {
