@@ -126,7 +126,7 @@ namespace EmailRecovery.Tests
         }
 
         /// <summary>A ';' list of BCC recipients is written once (MSG), and an HTML body without a
-        /// code page is decoded by the charset it declares (EML).</summary>
+        /// code page is decoded by the charset it declares, quoted or not (EML).</summary>
         [Fact]
         public void WritesBccOnceAndDecodesHtmlByItsCharset()
         {
@@ -140,6 +140,10 @@ namespace EmailRecovery.Tests
             Mail mail = new Mail();
             Assert.True(ReadPST.EdbMailToEMLMail(ref item, ref mail, Path.Combine(dir, "menu")));
             Assert.Contains("Café", MimeMessage.Load(Path.Combine(dir, "menu.eml")).HtmlBody);
+            item.ByteArrHtmlBody = Encoding.GetEncoding("iso-8859-1").GetBytes("<meta charset=\"iso-8859-1\"><p>Crème</p>");
+            mail = new Mail();
+            Assert.True(ReadPST.EdbMailToEMLMail(ref item, ref mail, Path.Combine(dir, "quoted")));
+            Assert.Contains("Crème", MimeMessage.Load(Path.Combine(dir, "quoted.eml")).HtmlBody);
 
             ReadPST convertor = new ReadPST();
             convertor.SetValues("MSG", "Subject", dir);

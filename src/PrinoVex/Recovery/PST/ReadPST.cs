@@ -787,10 +787,14 @@ namespace PrinoVex.Recovery.PST
                                     {
                                         // Advance past charset string
                                         charsetStart += charsetString.Length;
+                                        if (charsetStart < htmlBody.Length && htmlBody[charsetStart] == '"')
+                                        {
+                                            charsetStart++;
+                                        }
                                         // The charset name ends at the first '"', then ';', then
                                         // space, searched from one character after the value
-                                        // starts. With <meta charset="utf-8"> the value itself
-                                        // begins with '"', so it ends at the closing quote. With
+                                        // starts. A leading '"' is skipped first, so with
+                                        // <meta charset="utf-8"> it ends at the closing quote. With
                                         // charset=iso-8859-1" it gives "iso-8859-1".
                                         charsetEnd = htmlBody.IndexOf('"', charsetStart + 1);
                                         if (charsetEnd == -1)
@@ -1992,6 +1996,10 @@ namespace PrinoVex.Recovery.PST
                                     {
                                         // Advance past charset string
                                         charsetStart += charsetString.Length;
+                                        if (charsetStart < htmlBody.Length && htmlBody[charsetStart] == '"')
+                                        {
+                                            charsetStart++;
+                                        }
                                         charsetEnd = htmlBody.IndexOf('"', charsetStart + 1);
                                         if (charsetEnd == -1)
                                         {
@@ -2554,6 +2562,10 @@ namespace PrinoVex.Recovery.PST
                         {
                             // Advance past charset string
                             charsetStart += charsetString.Length;
+                            if (charsetStart < htmlBody.Length && htmlBody[charsetStart] == '"')
+                            {
+                                charsetStart++;
+                            }
                             charsetEnd = htmlBody.IndexOf('"', charsetStart + 1);
                             if (charsetEnd == -1)
                             {
