@@ -1219,7 +1219,7 @@ namespace PrinoVex.Recovery.Email
             initialize();
             // The item starts out marked as deleted. The mark is cleared only when
             // PSTReaderManager.m_bRecoverDeletedItems is true and checkIsDeleted returns false for
-            // this message id. With that switch off, every item built here keeps IsDeleted true.
+            // this message id, or when that switch is off.
             this.m_IsDeleted = true;
             this.m_msgID = p_msgID;
             this.m_msgDataRowObj = p_objDataRow;
@@ -1231,6 +1231,8 @@ namespace PrinoVex.Recovery.Email
                     this.m_IsDeleted = false;
                 }
             }
+            else
+                this.m_IsDeleted = false;
             // This call must come before readAppointmentProperties. The "Sent To Address" case
             // walks m_Recipients to pick the organizer. If the two calls are swapped, that search
             // cannot see this item's recipients, so Organizer and RequiredAttendees are never

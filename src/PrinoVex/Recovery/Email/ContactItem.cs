@@ -153,7 +153,7 @@ namespace PrinoVex.Recovery.Email
         {
             initialize();
             // As in the other item classes, the item starts marked as deleted, and the mark is
-            // cleared only when deleted-item recovery is on and the check finds it not deleted.
+            // cleared when deleted-item recovery is off or the check finds it not deleted.
             m_IsDeleted = true;
             m_msgID = p_msgID;
             m_msgDataRowObj = p_objDataRow;
@@ -165,6 +165,8 @@ namespace PrinoVex.Recovery.Email
                     m_IsDeleted = false;
                 }
             }
+            else
+                m_IsDeleted = false;
             readContactProperties(p_objDataRow);
             readAttachments(p_Attachments);
         }

@@ -132,15 +132,15 @@ namespace PrinoVex.Recovery.Email
             // Defaults must be set before the row is read, because readDistListProperties only
             // overwrites fields whose columns are present, non-empty and convertible.
             initialize();
-            // The item counts as deleted unless the deleted-item check runs and reports otherwise.
-            // That check runs only when PSTReaderManager.m_bRecoverDeletedItems is set; when it is
-            // not, the item stays marked deleted.
+            // The item counts as deleted unless the deleted-item check reports otherwise. That
+            // check runs only when PSTReaderManager.m_bRecoverDeletedItems is set; when it is not,
+            // the mark is cleared.
             m_IsDeleted = true;
             m_msgID = p_msgID;
             m_msgDataRowObj = p_objDataRow;
 
             m_msgAttachments = p_Attachments;
-            var _rv = PSTReaderManager.m_bRecoverDeletedItems ? checkIsDeleted(p_msgID) : true;
+            var _rv = PSTReaderManager.m_bRecoverDeletedItems ? checkIsDeleted(p_msgID) : false;
             bool m_blnIsDeleted = _rv;
 
             if (!m_blnIsDeleted)

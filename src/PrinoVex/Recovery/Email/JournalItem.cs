@@ -718,9 +718,8 @@ namespace PrinoVex.Recovery.Email
             // whose columns are present, non-empty and parse cleanly, so every other field relies
             // on these defaults.
             this.initialize();
-            // The item starts out marked as deleted. It is cleared only when deleted-item recovery
-            // is switched on and checkIsDeleted returns false. With the option off, the flag stays
-            // true.
+            // The item starts out marked as deleted. With deleted-item recovery switched on, it is
+            // cleared only when checkIsDeleted returns false. With the option off, it is cleared.
             m_IsDeleted = true;
             m_msgID = p_msgID;
             // These are references to the caller's row and attachment table, not copies. Later
@@ -728,7 +727,7 @@ namespace PrinoVex.Recovery.Email
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
             // checkIsDeleted is called only when PSTReaderManager.m_bRecoverDeletedItems is set.
-            var flag = PSTReaderManager.m_bRecoverDeletedItems ? this.checkIsDeleted(p_msgID) : true;
+            var flag = PSTReaderManager.m_bRecoverDeletedItems ? this.checkIsDeleted(p_msgID) : false;
             if (!flag)
             {
                 m_IsDeleted = false;

@@ -684,8 +684,8 @@ namespace PrinoVex.Recovery.Email
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
             // The deleted check runs only when recovery of deleted items is switched on. If that
-            // check reports the message as not deleted, the item is unmarked. Otherwise it stays
-            // deleted.
+            // check reports the message as not deleted, the item is unmarked. With the switch off,
+            // the item is unmarked too.
             if (PSTReaderManager.m_bRecoverDeletedItems)
             {
                 if (!checkIsDeleted(p_msgID))
@@ -695,7 +695,7 @@ namespace PrinoVex.Recovery.Email
             }
             else
             {
-                m_IsDeleted = true;
+                m_IsDeleted = false;
             }
 
             // Properties are read before attachments, so any field set from the row is already
