@@ -381,14 +381,15 @@ namespace PrinoVex.Recovery.PST
             {
                 key = Registry.CurrentUser.OpenSubKey(PSTGuid.ToString());
                 object objKeyValue = key.GetValue(SUBKEYNAME, 0);
-                // The binary value is enumerated byte by byte; zero bytes are dropped, so UTF-16
-                // text with only ASCII characters becomes a plain string.
+                // A binary value is decoded as UTF-16, as in GetProfiles. Any other value is
+                // enumerated element by element, and zero elements are dropped.
+                if (objKeyValue is byte[])
+                    strString = new UnicodeEncoding().GetString((byte[])objKeyValue).Replace("\0", "");
+                else
                 foreach (object objNum in (IEnumerable)objKeyValue)
                 {
                     if (System.Convert.ToInt32(objNum) > 0)
                     {
-                        // Each nonzero byte becomes one character, so characters above 0xFF are
-                        // split into separate characters.
                         strString = strString + System.Convert.ToChar(objNum);
                     }
                 }
