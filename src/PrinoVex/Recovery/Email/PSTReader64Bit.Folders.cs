@@ -8,8 +8,8 @@ namespace PrinoVex.Recovery.Email
 {
     public partial class PSTReader64Bit : PSTReaderManager
     {
-        [NonSerialized] private OnItemFound te = null;
-        [NonSerialized] private OnExportProgress tf = null;
+        [NonSerialized] private OnItemFound m_OnItemFound = null;
+        [NonSerialized] private OnExportProgress m_OnExportProgress = null;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool exportDataTableToCSV(DataTable p_dataTableObj , 
@@ -108,8 +108,8 @@ namespace PrinoVex.Recovery.Email
                             // Progress is the share of rows processed. For example, 3 rows done
                             // out of 8 gives 300 / 8 = 37, because integer division truncates.
                             tmpProgress = (i * 100) / p_dataTableObj.Rows.Count;
-                            if (tf != null)
-                                tf(tmpProgress, 0);
+                            if (m_OnExportProgress != null)
+                                m_OnExportProgress(tmpProgress, 0);
                         }
                         if(streamWtr!=null)
                             streamWtr.Close();
@@ -117,8 +117,8 @@ namespace PrinoVex.Recovery.Email
                         // A final 100 is always reported after the file is closed, even though the
                         // last row has already reported 100.
                         tmpProgress = 100;
-                        if (tf != null)
-                            tf(tmpProgress, 0);
+                        if (m_OnExportProgress != null)
+                            m_OnExportProgress(tmpProgress, 0);
 
                         return true;
                     }

@@ -507,8 +507,8 @@ namespace PrinoVex.Recovery.Email
                             lock (this)
                             {
                                 m_iThreadProgressBar += (iPercent - iCurPercent);
-                                if (te != null)
-                                    te(m_iThreadProgressBar, 0);
+                                if (m_OnItemFound != null)
+                                    m_OnItemFound(m_iThreadProgressBar, 0);
                             }
                             iCurPercent = iPercent;
                         }
@@ -730,8 +730,8 @@ namespace PrinoVex.Recovery.Email
                 {
                     retVal = false;
                 }
-                if (te != null)
-                    te(21, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(21, 0);
 
                 if (retVal)
                 {
@@ -740,8 +740,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(22, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(22, 0);
 
                 if (retVal)
                 {
@@ -750,8 +750,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(25, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(25, 0);
 
                 if (retVal)
                 {
@@ -760,8 +760,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(26, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(26, 0);
 
                 if (retVal)
                 {
@@ -770,8 +770,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(28, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(28, 0);
 
                 if (retVal)
                 {
@@ -780,8 +780,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(29, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(29, 0);
 
                 if (retVal)
                 {
@@ -790,8 +790,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(31, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(31, 0);
 
                 if (retVal)
                 {
@@ -800,8 +800,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(32, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(32, 0);
 
                 if (retVal)
                 {
@@ -810,8 +810,8 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(33, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(33, 0);
 
                 if (retVal)
                 {
@@ -820,11 +820,11 @@ namespace PrinoVex.Recovery.Email
                         retVal = false;
                     }
                 }
-                if (te != null)
-                    te(34, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(34, 0);
 
-                if (te != null)
-                    te(35, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(35, 0);
 
                 if (retVal)
                     m_objLogFile.Info("validateObjectMarker: Maker Object validated successfully");

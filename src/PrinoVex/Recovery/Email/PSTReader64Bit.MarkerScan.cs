@@ -517,9 +517,9 @@ namespace PrinoVex.Recovery.Email
                         // This single-thread scan fills the first half, 0 to 50, of the progress
                         // range.
                         iPer = (int)(m_fileStream.Position * 50 / m_fileSize);
-                        if (te != null && iPer > iLast)
+                        if (m_OnItemFound != null && iPer > iLast)
                         {
-                            te(iPer, 0);
+                            m_OnItemFound(iPer, 0);
                             iLast = iPer;
                         }
                         // Step back 0x1FF bytes so a structure straddling two chunks is seen whole
@@ -618,9 +618,9 @@ namespace PrinoVex.Recovery.Email
                             lock (this)
                             {
                                 m_iThreadProgressBar += iPer - iLast;
-                                if (te != null)
+                                if (m_OnItemFound != null)
                                 {
-                                    te(m_iThreadProgressBar, 0);
+                                    m_OnItemFound(m_iThreadProgressBar, 0);
                                 }
                             }
                             iLast = iPer;

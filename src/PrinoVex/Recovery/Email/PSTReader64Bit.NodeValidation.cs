@@ -798,8 +798,8 @@ namespace PrinoVex.Recovery.Email
                         lock (this)
                         {
                             m_iThreadProgressBar += (p_iNew - p_iPrevious);
-                            if (te != null)
-                                te(m_iThreadProgressBar, 0);
+                            if (m_OnItemFound != null)
+                                m_OnItemFound(m_iThreadProgressBar, 0);
                         }
                         p_iPrevious = p_iNew;
                     }
@@ -867,10 +867,10 @@ namespace PrinoVex.Recovery.Email
              
                 lock (this)
                 {
-                    // Sorting adds the last 2 progress units. Unlike the update above, te is
+                    // Sorting adds the last 2 progress units. Unlike the update above, m_OnItemFound is
                     // called here without a null check.
                     m_iThreadProgressBar += 2;
-                    te(m_iThreadProgressBar, 0);
+                    m_OnItemFound(m_iThreadProgressBar, 0);
                 }
                 
 

@@ -68,15 +68,15 @@ namespace PrinoVex.Recovery.Email
                 }
             }
 
-            if (te != null)
-                te(75, 0);
+            if (m_OnItemFound != null)
+                m_OnItemFound(75, 0);
 
             // Must run after every folder row is loaded, because each path is built from parent
             // rows.
             setFolderPath();
 
-            if (te != null)
-                te(80, 0);
+            if (m_OnItemFound != null)
+                m_OnItemFound(80, 0);
 
             if (m_dTblFolders != null)
             {
@@ -97,8 +97,8 @@ namespace PrinoVex.Recovery.Email
                     m_FolderObj[iCnt].GetEmailList(ref m_uniqueDescDictList, m_allMessageList);
                 }
 
-                if (te != null)
-                    te(85, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(85, 0);
 
                 // This is a second pass because links can point at any folder, so every Folder
                 // object must exist before the first link is resolved.
@@ -109,8 +109,8 @@ namespace PrinoVex.Recovery.Email
                 }
             }
 
-            if (te != null)
-                te(90, 0);
+            if (m_OnItemFound != null)
+                m_OnItemFound(90, 0);
 
             if (m_StopFlag)
                 return false;
@@ -165,8 +165,8 @@ namespace PrinoVex.Recovery.Email
 
             PrintFolderNEmailDetails();
 
-            if (te != null)
-                te(95, 0);
+            if (m_OnItemFound != null)
+                m_OnItemFound(95, 0);
 
             return true;
         }
@@ -414,8 +414,8 @@ namespace PrinoVex.Recovery.Email
                     if (usingThreadValidateObjectMarker() == false) { bStatus = false;}
                 }
 
-                if (te != null)
-                    te(70, 0);
+                if (m_OnItemFound != null)
+                    m_OnItemFound(70, 0);
 
                 if (m_StopFlag)
                     return false;
@@ -447,7 +447,7 @@ namespace PrinoVex.Recovery.Email
                     }
                 }//fast scan
 
-                if (bStatus == true) { if (te != null) te(100, 0); }
+                if (bStatus == true) { if (m_OnItemFound != null) m_OnItemFound(100, 0); }
 
                 m_objLogFile.Info("Read : file " + strFileName + "read successfully");
 
@@ -568,8 +568,8 @@ namespace PrinoVex.Recovery.Email
                 // also report progress.
                 lock (this)
                 {
-                    if (te != null)
-                        te(50, 0);
+                    if (m_OnItemFound != null)
+                        m_OnItemFound(50, 0);
                 }
 
                 for (int iCnt = 0; iCnt < m_iNoOfThreads; iCnt++)

@@ -34,13 +34,13 @@ namespace PrinoVex.Recovery.Email
         private static byte[] m_arrHighEncryption2;
         public override event OnItemFound ItemFound
         {
-            add { te += value; }
-            remove { te -= value; }
+            add { m_OnItemFound += value; }
+            remove { m_OnItemFound -= value; }
         }
         public override event OnExportProgress ExportProgress
         {
-            add { tf += value; }
-            remove { tf -= value; }
+            add { m_OnExportProgress += value; }
+            remove { m_OnExportProgress -= value; }
         }
         public AdvSettings AdvSettingsObj
         {
@@ -217,11 +217,11 @@ namespace PrinoVex.Recovery.Email
                     readNameToIDMapping(ref descObj);
                 }
                 //Events to Get Progress
-                if (te != null)
+                if (m_OnItemFound != null)
                 {
                     // Progress up to 35 percent covers the setup, and the remaining 65 percent is
                     // spread over the items.
-                    te(35,0);
+                    m_OnItemFound(35,0);
                 }
 
                 // Only the single descriptor with this id is read here, not every entry in the
@@ -255,14 +255,14 @@ namespace PrinoVex.Recovery.Email
                         // Page bytes are dropped after the row is added, so the item does not keep
                         // the raw file data in memory.
                         contItemObj.ByteArrPages = null;
-                        if (te != null)
+                        if (m_OnItemFound != null)
                         {
                             iMailCounter = iMailCounter + 1;
                             // Maps the item count onto the range 35 to 100. For example, with 200
                             // descriptors, the 100th item gives 35 + 6500/200 = 67. Integer
                             // division rounds down.
                             iPerc = 35 + (iMailCounter * 65 / m_uniqueDescDictList.Count);
-                            te(iPerc, 0);
+                            m_OnItemFound(iPerc, 0);
                         }
                     }
                     catch (Exception ex)
@@ -274,10 +274,10 @@ namespace PrinoVex.Recovery.Email
                     }
                 }
 
-                if (te != null)
+                if (m_OnItemFound != null)
                 {
                     iPerc = 100;
-                    te(iPerc,0);
+                    m_OnItemFound(iPerc,0);
                 }
                 // Column names are mapped to their actual names before the columns are reordered,
                 // so the reorder works on the final names.
@@ -320,9 +320,9 @@ namespace PrinoVex.Recovery.Email
                     readNameToIDMapping(ref descObj);
                 }
                 //Events to Get Progress
-                if (te != null)
+                if (m_OnItemFound != null)
                 {
-                    te(35,0);
+                    m_OnItemFound(35,0);
                 }
                 // Every descriptor in the dictionary is visited, whatever its type, and each one
                 // gets its own MessageItem.
@@ -355,13 +355,13 @@ namespace PrinoVex.Recovery.Email
                             readListBlock(ref iPos, ref indexListObj, ref contItemObj);
                         }
                         contItemObj.ByteArrPages = null;
-                        if (te != null)
+                        if (m_OnItemFound != null)
                         {
                             iContactCounter = iContactCounter + 1;
                             // Same 35-to-100 scaling as in mail recovery. Items skipped earlier do
                             // not count, so progress can stay below 100 until the final report.
                             iPerc = 35 + (iContactCounter * 65 / m_uniqueDescDictList.Count);
-                            te(iPerc,0);
+                            m_OnItemFound(iPerc,0);
                         }
                     }
                     catch (Exception ex)
@@ -377,10 +377,10 @@ namespace PrinoVex.Recovery.Email
                 //read actual name for contact as mapped table require
                 getContTblActualName(new DataTable());                
                 reorderContactTblColumn(new DataTable());
-                if (te != null)
+                if (m_OnItemFound != null)
                 {
                     iPerc = 100;
-                    te(iPerc,0);
+                    m_OnItemFound(iPerc,0);
                 }                
                 //
                 m_objLogFile.Info("recoverContacts : contact recovered successfully; Contacts found = " + 0);
