@@ -140,10 +140,9 @@ namespace PrinoVex.Recovery.Email
             m_msgDataRowObj = p_objDataRow;
 
             m_msgAttachments = p_Attachments;
-            var _rv = PSTReaderManager.m_bRecoverDeletedItems ? checkIsDeleted(p_msgID) : false;
-            bool m_blnIsDeleted = _rv;
+            bool blnIsDeleted = PSTReaderManager.m_bRecoverDeletedItems ? checkIsDeleted(p_msgID) : false;
 
-            if (!m_blnIsDeleted)
+            if (!blnIsDeleted)
                 m_IsDeleted = false;
             readDistListProperties(p_objDataRow);
             readAttachments(p_Attachments);
@@ -753,24 +752,24 @@ namespace PrinoVex.Recovery.Email
                 // keeps the raw 16 bits, so a stored 0x8001 reads back as 0x8001 and not as
                 // -32767.
                 UInt16 lenDetail = (UInt16)(subBr.ReadInt16() & 0xFFFF);
-                UInt16 flag1 = (UInt16)(subBr.ReadInt16() & 0xFFFF);
+                UInt16 encodingFlags = (UInt16)(subBr.ReadInt16() & 0xFFFF);
 
                 // A 45-byte entry whose first Int32, length and flag word are all zero is skipped
                 // without being added.
-                if (subBrLength == 45 && priorityFlags == 0 && lenDetail == 0 && flag1 == 0)
+                if (subBrLength == 45 && priorityFlags == 0 && lenDetail == 0 && encodingFlags == 0)
                     continue;
 
                 // Bit 0x8000 of the flag word selects UTF-16 little-endian text and is tested
                 // first, so an entry with both 0x8000 and 0x0001 set is decoded as UTF-16. Bit
                 // 0x0001 alone selects ASCII, where bytes above 0x7F become '?'. If neither bit is
                 // set, the entry is skipped.
-                if ((flag1 & 0x8000) == 0x8000)
+                if ((encodingFlags & 0x8000) == 0x8000)
                 {
                     // The text runs from byte 24 to the end of the entry, including any bytes that
                     // sit before the next offset.
                     strEmailAddress = Encoding.Unicode.GetString(entryByte, 24, entryByte.Length - 24);
                 }
-                else if ((flag1 & 0x001) == 0x001)
+                else if ((encodingFlags & 0x001) == 0x001)
                 {
                     strEmailAddress = Encoding.ASCII.GetString(entryByte, 24, entryByte.Length - 24);
                 }

@@ -727,8 +727,8 @@ namespace PrinoVex.Recovery.Email
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
             // checkIsDeleted is called only when PSTReaderManager.m_bRecoverDeletedItems is set.
-            var flag = PSTReaderManager.m_bRecoverDeletedItems ? this.checkIsDeleted(p_msgID) : false;
-            if (!flag)
+            var isDeleted = PSTReaderManager.m_bRecoverDeletedItems ? this.checkIsDeleted(p_msgID) : false;
+            if (!isDeleted)
             {
                 m_IsDeleted = false;
             }
@@ -857,9 +857,9 @@ namespace PrinoVex.Recovery.Email
         {
             // A null row returns false before any field is read, so the item keeps only the
             // defaults from initialize().
-            var flag = p_objDataRow == null;
+            var skip = p_objDataRow == null;
             bool result;
-            if (flag)
+            if (skip)
             {
                 result = false;
             }
@@ -878,8 +878,8 @@ namespace PrinoVex.Recovery.Email
                         // Columns that are DBNull or whose text is empty are skipped, so the field
                         // keeps its default. A byte[] value is never skipped here, because its
                         // ToString() is the non-empty type name.
-                        flag = p_objDataRow[dataColumn] == DBNull.Value || string.IsNullOrEmpty(p_objDataRow[dataColumn].ToString());
-                        if (!flag)
+                        skip = p_objDataRow[dataColumn] == DBNull.Value || string.IsNullOrEmpty(p_objDataRow[dataColumn].ToString());
+                        if (!skip)
                         {
                             string columnName = dataColumn.ColumnName;
                             // Column names are matched exactly and case-sensitively. A column
@@ -927,8 +927,8 @@ namespace PrinoVex.Recovery.Email
                                     m_ConversationTopic = p_objDataRow[dataColumn].ToString();
                                     break;
                                 case "Creation Date":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         // DateTime.Parse uses the current culture. A DateTime
                                         // value round-trips through ToString() in the same
@@ -953,15 +953,15 @@ namespace PrinoVex.Recovery.Email
                                     m_Duration = int.Parse(p_objDataRow[dataColumn].ToString());
                                     break;
                                 case "End Time stamp":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_End = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }
                                     break;
                                 case "Appointment Reminder Time":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         // FlagDueBy is filled from the "Appointment Reminder Time"
                                         // column, not from a flag column.
@@ -979,19 +979,19 @@ namespace PrinoVex.Recovery.Email
                                         // If this parse throws, the whole case is skipped and
                                         // m_Flags, m_Read and m_Sent all keep their defaults of 1,
                                         // true and false.
-                                        int num2 = int.Parse(p_objDataRow[dataColumn].ToString());
-                                        int num3 = 0;
+                                        int rawFlags = int.Parse(p_objDataRow[dataColumn].ToString());
+                                        int msgFlags = 0;
                                         // Only bits 1 and 8 of the raw value are kept in m_Flags,
                                         // and every other bit is dropped. A raw value of 9 (binary
                                         // 1001) gives m_Flags = 9, m_Read = true and m_Sent =
                                         // false. A raw value of 2 gives m_Flags = 0, m_Read =
                                         // false and m_Sent = true, because m_Sent is true exactly
                                         // when bit 8 is clear.
-                                        num3 = ((num2 & 1) == 1 ? (num3 | 1) : num3);
-                                        m_Read = ((num2 & 1) == 1);
-                                        num3 = ((num2 & 8) == 8 ? (num3 | 8) : num3);
-                                        m_Sent = ((num2 & 8) != 8);
-                                        m_Flags = num3;
+                                        msgFlags = ((rawFlags & 1) == 1 ? (msgFlags | 1) : msgFlags);
+                                        m_Read = ((rawFlags & 1) == 1);
+                                        msgFlags = ((rawFlags & 8) == 8 ? (msgFlags | 8) : msgFlags);
+                                        m_Sent = ((rawFlags & 8) != 8);
+                                        m_Flags = msgFlags;
                                         break;
                                     }
                                 case "Hide Attachments":
@@ -1008,13 +1008,13 @@ namespace PrinoVex.Recovery.Email
                                     break;
                                 case "Importance Level":
                                     {
-                                        int num4 = int.Parse(p_objDataRow[dataColumn].ToString());
+                                        int importance = int.Parse(p_objDataRow[dataColumn].ToString());
                                         // Only 0, 1 and 2 are accepted. Any other number keeps the
                                         // default importance of 1.
-                                        flag = (num4 != 2 && num4 != 1 && num4 != 0);
-                                        if (!flag)
+                                        skip = (importance != 2 && importance != 1 && importance != 0);
+                                        if (!skip)
                                         {
-                                            m_Importance = num4;
+                                            m_Importance = importance;
                                         }
                                         break;
                                     }
@@ -1022,8 +1022,8 @@ namespace PrinoVex.Recovery.Email
                                     m_InternetCodepage = int.Parse(p_objDataRow[dataColumn].ToString());
                                     break;
                                 case "Modification Date":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_LastModificationTime = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }
@@ -1056,8 +1056,8 @@ namespace PrinoVex.Recovery.Email
                                     m_ReceivedByName = p_objDataRow[dataColumn].ToString();
                                     break;
                                 case "Date":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_ReceivedTime = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }
@@ -1069,8 +1069,8 @@ namespace PrinoVex.Recovery.Email
                                     m_ReminderSet = (p_objDataRow[dataColumn].ToString() == "1");
                                     break;
                                 case "Reminder Time":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_ReminderTime = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }
@@ -1106,19 +1106,19 @@ namespace PrinoVex.Recovery.Email
                                     break;
                                 case "Sensitivity":
                                     {
-                                        int num5 = int.Parse(p_objDataRow[dataColumn].ToString());
+                                        int sensitivity = int.Parse(p_objDataRow[dataColumn].ToString());
                                         // Only 0 to 3 are accepted. Any other number keeps the
                                         // default sensitivity of 0.
-                                        flag = (num5 != 3 && num5 != 0 && num5 != 1 && num5 != 2);
-                                        if (!flag)
+                                        skip = (sensitivity != 3 && sensitivity != 0 && sensitivity != 1 && sensitivity != 2);
+                                        if (!skip)
                                         {
-                                            m_Sensitivity = num5;
+                                            m_Sensitivity = sensitivity;
                                         }
                                         break;
                                     }
                                 case "Submit date":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_SentOn = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }
@@ -1143,8 +1143,8 @@ namespace PrinoVex.Recovery.Email
                                     m_Size = int.Parse(p_objDataRow[dataColumn].ToString());
                                     break;
                                 case "Start Time stamp":
-                                    flag = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
-                                    if (!flag)
+                                    skip = (p_objDataRow[dataColumn] == DBNull.Value || !(p_objDataRow[dataColumn].ToString() != ""));
+                                    if (!skip)
                                     {
                                         m_Start = System.DateTime.Parse(p_objDataRow[dataColumn].ToString());
                                     }

@@ -24,7 +24,7 @@ namespace PrinoVex.Recovery.Email
         {
             try
             {
-                int num4 = 0;
+                int placeholderCount = 0;
                 if (m_dTblEmail != null)
                 {
                     for (int i = 0; i < m_dTblEmail.Columns.Count; i++)
@@ -74,12 +74,12 @@ namespace PrinoVex.Recovery.Email
                         }
                         else
                         {
-                            // num4 counts only the columns that get a placeholder and starts at 1
-                            // on each call. For example, the third unnamed column with tag 0x8005
-                            // becomes "#PrinoVex_Recovered_Field_#3-8005". A column whose name
-                            // could not be parsed shows "-0".
-                            num4++;
-                            itemName = "#PrinoVex_Recovered_Field_#" + num4.ToString() + "-" + itemType.ToString("x");
+                            // placeholderCount counts only the columns that get a placeholder and
+                            // starts at 1 on each call. For example, the third unnamed column with
+                            // tag 0x8005 becomes "#PrinoVex_Recovered_Field_#3-8005". A column
+                            // whose name could not be parsed shows "-0".
+                            placeholderCount++;
+                            itemName = "#PrinoVex_Recovered_Field_#" + placeholderCount.ToString() + "-" + itemType.ToString("x");
                             if (m_dTblEmail.Columns.IndexOf(itemName) == -1)
                             {
                                 column.ColumnName = itemName;
@@ -91,12 +91,12 @@ namespace PrinoVex.Recovery.Email
                     return true;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
                 // Columns renamed before the exception keep their new names. The caller only sees
                 // false.
-                m_objLogFile.Fatal(exception2.Message);
-                m_objLogFile.Fatal(exception2.StackTrace);
+                m_objLogFile.Fatal(ex.Message);
+                m_objLogFile.Fatal(ex.StackTrace);
             }
             return false;
         }
@@ -110,7 +110,7 @@ namespace PrinoVex.Recovery.Email
         {
             try
             {
-                int num4 = 0;
+                int placeholderCount = 0;
                 if (p_dTblObj != null)
                 {
                     for (int i = 0; i < p_dTblObj.Columns.Count; i++)
@@ -156,8 +156,8 @@ namespace PrinoVex.Recovery.Email
                         {
                             // Placeholder numbering restarts at 1 for every table, so the same
                             // placeholder text can appear in different tables.
-                            num4++;
-                            itemName = "#PrinoVex_Recovered_Field_#" + num4.ToString() + "-" + itemType.ToString("x");
+                            placeholderCount++;
+                            itemName = "#PrinoVex_Recovered_Field_#" + placeholderCount.ToString() + "-" + itemType.ToString("x");
                             if (p_dTblObj.Columns.IndexOf(itemName) == -1)
                             {
                                 column.ColumnName = itemName;
@@ -169,11 +169,11 @@ namespace PrinoVex.Recovery.Email
                     return true;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
                 // A failure leaves the columns processed so far renamed and returns false.
-                m_objLogFile.Fatal(exception2.Message);
-                m_objLogFile.Fatal(exception2.StackTrace);
+                m_objLogFile.Fatal(ex.Message);
+                m_objLogFile.Fatal(ex.StackTrace);
             }
             return false;
         }

@@ -20,7 +20,7 @@ namespace PrinoVex.Recovery.Email
             try
             {
                 int parentID;
-                BTreeDescLeafNode node2;
+                BTreeDescLeafNode newNode;
                 if (!p_dTblFolders.Columns.Contains("Folder ID"))
                 {
                     p_dTblFolders.Columns.Add("Folder ID", typeof(string));
@@ -35,7 +35,7 @@ namespace PrinoVex.Recovery.Email
                 }
                 if (PSTReaderManager.m_uniqueDescDictList.TryGetValue(folderID, out node))
                 {
-                    if ((node.ParentID < 290) || (node.ParentID > 0x200024))
+                    if ((node.ParentID < (long)SpecialNIDs.NID_ROOT_FOLDER) || (node.ParentID > 0x200024))
                     {
                         return;
                     }
@@ -53,26 +53,26 @@ namespace PrinoVex.Recovery.Email
                     // By default an orphan is attached under 0x8022. The well-known root IDs below
                     // get fixed names and parents instead, and they give back the orphan number
                     // they took, so orphan numbering stays consecutive.
-                    parentID = 0x8022;
-                    if (folderID == ((long)0x122L))
+                    parentID = (int)SpecialNIDs.NID_IPM_SUBTREE_FOLDER;
+                    if (folderID == (long)SpecialNIDs.NID_ROOT_FOLDER)
                     {
-                        parentID = 0x122;
+                        parentID = (int)SpecialNIDs.NID_ROOT_FOLDER;
                         PSTReaderManager.m_OrphanFolderCount--;
                         if (p_dTblFolders.Columns.Contains("3001"))
                         {
                             row["3001"] = "IPMRoot";
                         }
                     }
-                    else if (folderID == ((long)0x20A2L))
+                    else if (folderID == 0x20A2L)
                     {
-                        parentID = 0x122;
+                        parentID = (int)SpecialNIDs.NID_ROOT_FOLDER;
                         PSTReaderManager.m_OrphanFolderCount--;
                         if (p_dTblFolders.Columns.Contains("3001"))
                         {
                             row["3001"] = "Root - Mailbox";
                         }
                     }
-                    else if (folderID == ((long)0x2142L))
+                    else if (folderID == 0x2142L)
                     {
                         parentID = 0x20A2;
                         PSTReaderManager.m_OrphanFolderCount--;
@@ -81,13 +81,13 @@ namespace PrinoVex.Recovery.Email
                             row["3001"] = "IPM_SUBTREE";
                         }
                     }
-                    else if (folderID == ((long)0x8022L))
+                    else if (folderID == (long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER)
                     {
                         // 0x8022 becomes the top folder, parented to 290, only when neither 0x2142
                         // nor 0x20A2 exists. Otherwise it hangs under 0x2142.
                         if (!PSTReaderManager.m_uniqueDescDictList.TryGetValue(0x2142L, out node) && !PSTReaderManager.m_uniqueDescDictList.TryGetValue(0x20A2L, out node))
                         {
-                            parentID = 290;
+                            parentID = (int)SpecialNIDs.NID_ROOT_FOLDER;
                             PSTReaderManager.m_OrphanFolderCount--;
                             if (p_dTblFolders.Columns.Contains("3001"))
                             {
@@ -108,21 +108,21 @@ namespace PrinoVex.Recovery.Email
                         {
                             parentID = 0x2142;
                         }
-                        else if (PSTReaderManager.m_uniqueDescDictList.TryGetValue(0x8022L, out node) && (node.ParentID == 290))
+                        else if (PSTReaderManager.m_uniqueDescDictList.TryGetValue((long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER, out node) && (node.ParentID == (long)SpecialNIDs.NID_ROOT_FOLDER))
                         {
-                            parentID = 0x8022;
+                            parentID = (int)SpecialNIDs.NID_IPM_SUBTREE_FOLDER;
                         }
                     }
-                    node2 = new BTreeDescLeafNode();
-                    node2.FileOffset = 0L;
-                    node2.Id = folderID;
-                    node2.DescID = 0L;
-                    node2.ListID = 0L;
-                    node2.Unknown2 = 0;
-                    node2.ParentID = parentID;
+                    newNode = new BTreeDescLeafNode();
+                    newNode.FileOffset = 0L;
+                    newNode.Id = folderID;
+                    newNode.DescID = 0L;
+                    newNode.ListID = 0L;
+                    newNode.Unknown2 = 0;
+                    newNode.ParentID = parentID;
                     // Add throws on a duplicate key. That cannot happen here, because this branch
                     // runs only when TryGetValue has failed.
-                    PSTReaderManager.m_uniqueDescDictList.Add(folderID, node2);
+                    PSTReaderManager.m_uniqueDescDictList.Add(folderID, newNode);
                 }
                 p_dTblFolders.Rows.Add(row);
             }
@@ -136,12 +136,12 @@ namespace PrinoVex.Recovery.Email
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool readContentFolderBlock(long fID, long conFID, ref DataTable p_dTblEmail)
         {
-            bool flag = false;
+            bool success = false;
             BTreeDescLeafNode node;
             DataTable p_dTblContext = new DataTable();
-            int num = 0;
-            DataRow row = null;
-            DataRow row2 = null;
+            int rowIndex = 0;
+            DataRow contextRow = null;
+            DataRow emailRow = null;
             try
             {
                 if (p_dTblEmail == null)
@@ -150,8 +150,8 @@ namespace PrinoVex.Recovery.Email
                 }
                 if (PSTReaderManager.m_uniqueDescDictList.TryGetValue(conFID, out node) && readFolderTableContext(node, ref p_dTblContext))
                 {
-                    row = null;
-                    row2 = null;
+                    contextRow = null;
+                    emailRow = null;
                     if (!p_dTblEmail.Columns.Contains("Folder ID"))
                     {
                         p_dTblEmail.Columns.Add("Folder ID");
@@ -160,21 +160,21 @@ namespace PrinoVex.Recovery.Email
                     {
                         p_dTblEmail.Columns.Add("67f2");
                     }
-                    for (num = 0; num < p_dTblContext.Rows.Count; num++)
+                    for (rowIndex = 0; rowIndex < p_dTblContext.Rows.Count; rowIndex++)
                     {
-                        row = p_dTblContext.Rows[num];
-                        row2 = p_dTblEmail.NewRow();
-                        row2["Folder ID"] = fID.ToString();
+                        contextRow = p_dTblContext.Rows[rowIndex];
+                        emailRow = p_dTblEmail.NewRow();
+                        emailRow["Folder ID"] = fID.ToString();
                         if (p_dTblEmail.Columns.Contains("67f2"))
                         {
                             // The 67f2 column is read from the context table without checking that
                             // it exists there, so a table without that column throws and is
                             // handled by the catch.
-                            row2["67f2"] = p_dTblContext.Rows[num]["67f2"];
+                            emailRow["67f2"] = p_dTblContext.Rows[rowIndex]["67f2"];
                         }
-                        p_dTblEmail.Rows.Add(row2);
+                        p_dTblEmail.Rows.Add(emailRow);
                     }
-                    flag = true;
+                    success = true;
                 }
             }
             catch (Exception exception)
@@ -182,16 +182,16 @@ namespace PrinoVex.Recovery.Email
                 PSTReaderManager.m_objLogFile.Fatal(exception.Message);
                 PSTReaderManager.m_objLogFile.Fatal(exception.StackTrace);
             }
-            return flag;
+            return success;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool readHiearachyFolderBlock(long fID, long hierFID, ref DataTable p_dTblHierarchy)
         {
-            bool flag = false;
+            bool success = false;
             BTreeDescLeafNode node;
             DataTable p_dTblContext = new DataTable();
-            int num = 0;
+            int rowIndex = 0;
             DataRow row = null;
             try
             {
@@ -217,22 +217,22 @@ namespace PrinoVex.Recovery.Email
                     {
                         p_dTblHierarchy.Columns.Add("67f2");
                     }
-                    for (num = 0; num < p_dTblContext.Rows.Count; num++)
+                    for (rowIndex = 0; rowIndex < p_dTblContext.Rows.Count; rowIndex++)
                     {
                         row = p_dTblHierarchy.NewRow();
                         row["Folder ID"] = fID.ToString();
                         row["Hierarchy Folder ID"] = hierFID.ToString();
                         if (p_dTblContext.Columns.Contains("67f2"))
                         {
-                            row["67f2"] = p_dTblContext.Rows[num]["67f2"];
+                            row["67f2"] = p_dTblContext.Rows[rowIndex]["67f2"];
                         }
                         if (p_dTblContext.Columns.Contains("3001"))
                         {
-                            row["3001"] = p_dTblContext.Rows[num]["3001"];
+                            row["3001"] = p_dTblContext.Rows[rowIndex]["3001"];
                         }
                         p_dTblHierarchy.Rows.Add(row);
                     }
-                    flag = true;
+                    success = true;
                 }
             }
             catch (Exception exception)
@@ -240,95 +240,93 @@ namespace PrinoVex.Recovery.Email
                 PSTReaderManager.m_objLogFile.Fatal(exception.Message);
                 PSTReaderManager.m_objLogFile.Fatal(exception.StackTrace);
             }
-            return flag;
+            return success;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool checkOffsetErrorsNSearchObjects()
         {
             long key;
-            bool flag;
-            bool flag2;
-            int num;
-            ulong iD;
-            ulong num3;
+            bool offsetMatches;
+            bool childOffsetMatches;
+            ulong minID;
+            ulong maxID;
             GenericItem item;
             BTreeIndexLeafNode node;
             ArrayList items;
             ArrayList ids;
-            int num4;
-            KeyValuePair<long, BTreeIndexLeafNode> pair;
+            int indexCount;
+            KeyValuePair<long, BTreeIndexLeafNode> indexEntry;
             GenericItem ele;
-            FileInfo info;
+            FileInfo csvInfo;
             StreamWriter sw;
-            BTreeIndexLeafNode node2;
-            BTreeIndexLeafNode node3;
+            BTreeIndexLeafNode unmatchedNode;
+            BTreeIndexLeafNode childNode;
             Exception ex;
-            FileInfo info2;
-            StreamWriter writer2;
-            long num7;
-            KeyValuePair<long, GenericItem> pair2;
-            GenericItem item2;
-            IEnumerator enumerator2;
+            FileInfo idCsvInfo;
+            StreamWriter idCsvWriter;
+            long id;
+            KeyValuePair<long, GenericItem> conflictEntry;
+            GenericItem childItem;
+            IEnumerator listEnumerator;
             try
             {
-                flag = false;
-                flag2 = false;
-                num = 0;
-                iD = 0L;
-                num3 = 0L;
+                offsetMatches = false;
+                childOffsetMatches = false;
+                minID = 0L;
+                maxID = 0L;
                 items = new ArrayList();
                 ids = new ArrayList();
-                num4 = 0;
-                PrinoVexDictEnum<long, BTreeIndexLeafNode> enumerator = PSTReaderManager.m_uniqueIndexDictList.GetEnumerator();
+                indexCount = 0;
+                PrinoVexDictEnum<long, BTreeIndexLeafNode> indexEnumerator = PSTReaderManager.m_uniqueIndexDictList.GetEnumerator();
                 try
                 {
-                    while (enumerator.MoveNext())
+                    while (indexEnumerator.MoveNext())
                     {
-                        pair = (KeyValuePair<long, BTreeIndexLeafNode>)enumerator.Current;
-                        key = pair.Key;
-                        node = PSTReaderManager.m_uniqueIndexDictList[pair.Key];
-                        num4++;
+                        indexEntry = (KeyValuePair<long, BTreeIndexLeafNode>)indexEnumerator.Current;
+                        key = indexEntry.Key;
+                        node = PSTReaderManager.m_uniqueIndexDictList[indexEntry.Key];
+                        indexCount++;
                         if (PSTReaderManager.m_genericItemsDictList.ContainsKey(key))
                         {
-                            flag = false;
-                            flag2 = false;
+                            offsetMatches = false;
+                            childOffsetMatches = false;
                             item = PSTReaderManager.m_genericItemsDictList[key];
                             // The index offset is accepted when it equals the generic item's own
                             // offset or the offset of one of its children.
                             if (node.Offset == item.FileOffset)
                             {
-                                flag = true;
+                                offsetMatches = true;
                             }
-                            if ((item.ChildNodes != null) && !flag)
+                            if ((item.ChildNodes != null) && !offsetMatches)
                             {
-                                enumerator2 = item.ChildNodes.GetEnumerator();
+                                listEnumerator = item.ChildNodes.GetEnumerator();
                                 try
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (listEnumerator.MoveNext())
                                     {
-                                        ele = (GenericItem)enumerator2.Current;
+                                        ele = (GenericItem)listEnumerator.Current;
                                         if (node.Offset != ele.FileOffset)
                                         {
                                             continue;
                                         }
-                                        flag2 = true;
+                                        childOffsetMatches = true;
                                         break;
                                     }
                                 }
                                 finally
                                 {
-                                    IDisposable disposable = enumerator2 as IDisposable;
-                                    if (disposable != null)
+                                    IDisposable listDisposable = listEnumerator as IDisposable;
+                                    if (listDisposable != null)
                                     {
-                                        disposable.Dispose();
+                                        listDisposable.Dispose();
                                     }
                                 }
                                 // An item with children where no offset matches goes into the
                                 // conflict list for the debug report; the index offset is left
                                 // untouched in that case. Adding the same key twice throws, so
                                 // this relies on each index key being visited once per call.
-                                if (!flag2)
+                                if (!childOffsetMatches)
                                 {
                                     PSTReaderManager.m_genericConflictItemsDictList.Add(key, item);
                                 }
@@ -336,7 +334,7 @@ namespace PrinoVex.Recovery.Email
                             // Only a childless item whose offset differs has its index offset
                             // overwritten by the scanned offset. The node is removed and added
                             // again so the dictionary holds the updated value under the same key.
-                            if (!flag && (item.ChildNodes == null))
+                            if (!offsetMatches && (item.ChildNodes == null))
                             {
                                 node.Offset = item.FileOffset;
                                 PSTReaderManager.m_uniqueIndexDictList.Remove(key);
@@ -354,67 +352,60 @@ namespace PrinoVex.Recovery.Email
                             {
                                 // The first unmatched node sets both the minimum and the maximum,
                                 // so that later comparisons have a starting point.
-                                num3 = (ulong)(iD = (ulong)node.Id);
+                                maxID = minID = (ulong)node.Id;
                             }
-                            if (((ulong)node.Id) < iD)
+                            if (((ulong)node.Id) < minID)
                             {
-                                iD = (ulong)node.Id;
+                                minID = (ulong)node.Id;
                             }
-                            else if (((ulong)node.Id) > num3)
+                            else if (((ulong)node.Id) > maxID)
                             {
-                                num3 = (ulong)node.Id;
+                                maxID = (ulong)node.Id;
                             }
                         }
                     }
                 }
                 finally
                 {
-                    IDisposable disposable2 = enumerator as IDisposable;
-                    if (disposable2 != null)
+                    IDisposable indexDisposable = indexEnumerator as IDisposable;
+                    if (indexDisposable != null)
                     {
-                        disposable2.Dispose();
+                        indexDisposable.Dispose();
                     }
                 }
                 if (Directory.Exists(@"c:\Prinovex-Debug-Point-AddressBook"))
                 {
-                    object[] args;
                     try
                     {
-                        info = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\Not found Indexs.csv");
-                        sw = info.CreateText();
+                        csvInfo = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\Not found Indexs.csv");
+                        sw = csvInfo.CreateText();
                         sw.WriteLine("ID,file offset,ItemType,Size,No of Childs");
-                        enumerator2 = items.GetEnumerator();
+                        listEnumerator = items.GetEnumerator();
                         try
                         {
-                            while (enumerator2.MoveNext())
+                            while (listEnumerator.MoveNext())
                             {
-                                node2 = (BTreeIndexLeafNode)enumerator2.Current;
-                                StreamWriter writer4 = sw;
-                                string format = "{0},{1},{2},{3}";
+                                unmatchedNode = (BTreeIndexLeafNode)listEnumerator.Current;
                                 // Four values are written under a five-column header, and the size
                                 // lands in the ItemType column.
-                                args = new object[] { node2.Id, node2.Offset, node2.Size, (node2.ChildNodes == null) ? 0 : node2.ChildNodes.Count };
-                                writer4.WriteLine(format, args);
-                                if (node2.ChildNodes != null)
+                                sw.WriteLine("{0},{1},{2},{3}", unmatchedNode.Id, unmatchedNode.Offset, unmatchedNode.Size, (unmatchedNode.ChildNodes == null) ? 0 : unmatchedNode.ChildNodes.Count);
+                                if (unmatchedNode.ChildNodes != null)
                                 {
-                                    IEnumerator enumerator3 = node2.ChildNodes.GetEnumerator();
+                                    IEnumerator childEnumerator = unmatchedNode.ChildNodes.GetEnumerator();
                                     try
                                     {
-                                        while (enumerator3.MoveNext())
+                                        while (childEnumerator.MoveNext())
                                         {
-                                            node3 = (BTreeIndexLeafNode)enumerator3.Current;
-                                            StreamWriter writer5 = sw;
-                                            string str2 = "{0},{1},{2},{3}";
-                                            args = new object[] { node2.Id, node2.Offset, node2.Size, (node2.ChildNodes == null) ? 0 : node2.ChildNodes.Count };
-                                            writer5.WriteLine(str2, args);
+                                            childNode = (BTreeIndexLeafNode)childEnumerator.Current;
+                                            sw.WriteLine("{0},{1},{2},{3}", unmatchedNode.Id, unmatchedNode.Offset, unmatchedNode.Size, (unmatchedNode.ChildNodes == null) ? 0 : unmatchedNode.ChildNodes.Count);
                                         }
                                     }
                                     finally
                                     {
-                                        IDisposable disposable3 = enumerator3 as IDisposable;
-                                        if (disposable3 != null)
+                                        IDisposable childDisposable = childEnumerator as IDisposable;
+                                        if (childDisposable != null)
                                         {
-                                            disposable3.Dispose();
+                                            childDisposable.Dispose();
                                         }
                                     }
                                 }
@@ -422,88 +413,82 @@ namespace PrinoVex.Recovery.Email
                         }
                         finally
                         {
-                            IDisposable disposable4 = enumerator2 as IDisposable;
-                            if (disposable4 != null)
+                            IDisposable listDisposable = listEnumerator as IDisposable;
+                            if (listDisposable != null)
                             {
-                                disposable4.Dispose();
+                                listDisposable.Dispose();
                             }
                         }
                         sw.Close();
                         sw = null;
-                        info = null;
+                        csvInfo = null;
                     }
-                    catch (Exception exception)
+                    catch (Exception exIndexCsv)
                     {
-                        ex = exception;
+                        ex = exIndexCsv;
                     }
                     try
                     {
-                        info2 = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\Not found Indexs ID.csv");
-                        writer2 = info2.CreateText();
-                        writer2.WriteLine("ID");
+                        idCsvInfo = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\Not found Indexs ID.csv");
+                        idCsvWriter = idCsvInfo.CreateText();
+                        idCsvWriter.WriteLine("ID");
                         ids.Sort();
-                        enumerator2 = ids.GetEnumerator();
+                        listEnumerator = ids.GetEnumerator();
                         try
                         {
-                            while (enumerator2.MoveNext())
+                            while (listEnumerator.MoveNext())
                             {
-                                num7 = (long)enumerator2.Current;
-                                writer2.WriteLine("{0}", num7);
+                                id = (long)listEnumerator.Current;
+                                idCsvWriter.WriteLine("{0}", id);
                             }
                         }
                         finally
                         {
-                            IDisposable disposable5 = enumerator2 as IDisposable;
-                            if (disposable5 != null)
+                            IDisposable listDisposable = listEnumerator as IDisposable;
+                            if (listDisposable != null)
                             {
-                                disposable5.Dispose();
+                                listDisposable.Dispose();
                             }
                         }
-                        writer2.Close();
-                        writer2 = null;
-                        info2 = null;
+                        idCsvWriter.Close();
+                        idCsvWriter = null;
+                        idCsvInfo = null;
                     }
-                    catch (Exception exception2)
+                    catch (Exception exIdCsv)
                     {
-                        ex = exception2;
+                        ex = exIdCsv;
                     }
                     try
                     {
-                        info = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\generic Conflict Items.csv");
-                        sw = info.CreateText();
+                        csvInfo = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\generic Conflict Items.csv");
+                        sw = csvInfo.CreateText();
                         sw.WriteLine("ID,file offset,ItemType,Size,No of Childs");
-                        PrinoVexDictEnum<long, GenericItem> enumerator4 = PSTReaderManager.m_genericConflictItemsDictList.GetEnumerator();
+                        PrinoVexDictEnum<long, GenericItem> conflictEnumerator = PSTReaderManager.m_genericConflictItemsDictList.GetEnumerator();
                         try
                         {
-                            while (enumerator4.MoveNext())
+                            while (conflictEnumerator.MoveNext())
                             {
-                                pair2 = (KeyValuePair<long, GenericItem>)enumerator4.Current;
+                                conflictEntry = (KeyValuePair<long, GenericItem>)conflictEnumerator.Current;
                                 // The key is written on its own line before each conflict row.
-                                sw.WriteLine("{0}", pair2.Key);
-                                StreamWriter writer6 = sw;
-                                string str3 = "{0},{1},{2},{3},{4}";
-                                args = new object[] { pair2.Value.Id, pair2.Value.FileOffset, pair2.Value.itemType, pair2.Value.size, (pair2.Value.ChildNodes == null) ? 0 : pair2.Value.ChildNodes.Count };
-                                writer6.WriteLine(str3, args);
-                                if (pair2.Value.ChildNodes != null)
+                                sw.WriteLine("{0}", conflictEntry.Key);
+                                sw.WriteLine("{0},{1},{2},{3},{4}", conflictEntry.Value.Id, conflictEntry.Value.FileOffset, conflictEntry.Value.itemType, conflictEntry.Value.size, (conflictEntry.Value.ChildNodes == null) ? 0 : conflictEntry.Value.ChildNodes.Count);
+                                if (conflictEntry.Value.ChildNodes != null)
                                 {
-                                    IEnumerator enumerator5 = pair2.Value.ChildNodes.GetEnumerator();
+                                    IEnumerator conflictChildEnumerator = conflictEntry.Value.ChildNodes.GetEnumerator();
                                     try
                                     {
-                                        while (enumerator5.MoveNext())
+                                        while (conflictChildEnumerator.MoveNext())
                                         {
-                                            item2 = (GenericItem)enumerator5.Current;
-                                            StreamWriter writer7 = sw;
-                                            string str4 = "{0},{1},{2},{3},{4}";
-                                            args = new object[] { item2.Id, item2.FileOffset, item2.itemType, item2.size, 0 };
-                                            writer7.WriteLine(str4, args);
+                                            childItem = (GenericItem)conflictChildEnumerator.Current;
+                                            sw.WriteLine("{0},{1},{2},{3},{4}", childItem.Id, childItem.FileOffset, childItem.itemType, childItem.size, 0);
                                         }
                                     }
                                     finally
                                     {
-                                        IDisposable disposable6 = enumerator5 as IDisposable;
-                                        if (disposable6 != null)
+                                        IDisposable conflictChildDisposable = conflictChildEnumerator as IDisposable;
+                                        if (conflictChildDisposable != null)
                                         {
-                                            disposable6.Dispose();
+                                            conflictChildDisposable.Dispose();
                                         }
                                     }
                                 }
@@ -511,26 +496,26 @@ namespace PrinoVex.Recovery.Email
                         }
                         finally
                         {
-                            IDisposable disposable7 = enumerator4 as IDisposable;
-                            if (disposable7 != null)
+                            IDisposable conflictDisposable = conflictEnumerator as IDisposable;
+                            if (conflictDisposable != null)
                             {
-                                disposable7.Dispose();
+                                conflictDisposable.Dispose();
                             }
                         }
                         sw.Close();
                         sw = null;
-                        info = null;
+                        csvInfo = null;
                     }
-                    catch (Exception exception3)
+                    catch (Exception exConflictCsv)
                     {
-                        ex = exception3;
+                        ex = exConflictCsv;
                     }
                 }
                 return true;
             }
-            catch (Exception exception4)
+            catch (Exception exScan)
             {
-                ex = exception4;
+                ex = exScan;
                 PSTReaderManager.m_objLogFile.Fatal("checkOffsetErrorsNSearchObjects : Exception : " + ex.Message);
             }
             return false;
@@ -539,13 +524,12 @@ namespace PrinoVex.Recovery.Email
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool findObjectsWithID(ArrayList p_AlistObj, ulong p_MinID, ulong p_MaxID)
         {
-            IEnumerator enumerator;
+            IEnumerator offsetEnumerator;
             Dictionary<long, lostObj> dictionary = new Dictionary<long, lostObj>();
-            ushort num = 0;
-            uint num2 = 0;
-            ulong num3 = 0L;
-            int num4 = 0;
-            int num5 = 0;
+            ushort sizeField = 0;
+            ulong candidateID = 0L;
+            int bufferIndex = 0;
+            int idIndex = 0;
             byte[] buffer = null;
             Stream stream = null;
             BinaryReader reader = null;
@@ -558,7 +542,7 @@ namespace PrinoVex.Recovery.Email
                 // reader and stream. Position is moved here and is left at the end of the file
                 // afterwards.
                 PSTReaderManager.m_fileStream.Position = 0L;
-                num4 = 0;
+                bufferIndex = 0;
                 while ((PSTReaderManager.m_fileStream.Position <= PSTReaderManager.m_fileSize) && ((buffer = PSTReaderManager.m_BinaryReader.ReadBytes(100000)).Length > 0))
                 {
                     try
@@ -567,58 +551,58 @@ namespace PrinoVex.Recovery.Email
                         reader = new BinaryReader(stream);
                         // Slides one byte at a time and stops 7 bytes before the end of the
                         // buffer, so ReadUInt64 always has 8 bytes available.
-                        for (num4 = 0; num4 < (buffer.Length - 7); num4++)
+                        for (bufferIndex = 0; bufferIndex < (buffer.Length - 7); bufferIndex++)
                         {
-                            stream.Position = num4;
-                            num3 = reader.ReadUInt64();
+                            stream.Position = bufferIndex;
+                            candidateID = reader.ReadUInt64();
                             // A candidate is skipped when the 8-byte value lies outside p_MinID
                             // to p_MaxID or when fewer than 9 bytes precede it in the buffer,
                             // since the 16-bit size field is read from 8 bytes before the match.
-                            if (((num3 < p_MinID) || (num3 > p_MaxID)) || ((num4 - 8) <= 0))
+                            if (((candidateID < p_MinID) || (candidateID > p_MaxID)) || ((bufferIndex - 8) <= 0))
                             {
                                 continue;
                             }
-                            stream.Position = num4 - 8;
-                            num = reader.ReadUInt16();
+                            stream.Position = bufferIndex - 8;
+                            sizeField = reader.ReadUInt16();
                             // Size values above 0x2000 are rejected before the list of IDs is
                             // searched, which keeps that inner loop off most byte positions.
-                            if (num > 0x2000)
+                            if (sizeField > 0x2000)
                             {
                                 continue;
                             }
-                            for (num5 = p_AlistObj.Count - 1; num5 >= 0; num5--)
+                            for (idIndex = p_AlistObj.Count - 1; idIndex >= 0; idIndex--)
                             {
-                                if (((long)num3 == (long)p_AlistObj[num5]) && ((num4 - 8) > 0))
+                                if (((long)candidateID == (long)p_AlistObj[idIndex]) && ((bufferIndex - 8) > 0))
                                 {
                                     BTreeIndexLeafNode indexNode = new BTreeIndexLeafNode();
-                                    PSTReaderManager.m_uniqueIndexDictList.TryGetValue((long)p_AlistObj[num5], out indexNode);
+                                    PSTReaderManager.m_uniqueIndexDictList.TryGetValue((long)p_AlistObj[idIndex], out indexNode);
                                     // A match only counts when the 16-bit value 8 bytes before the
                                     // ID equals the size recorded in the index node, so a random
                                     // 8-byte value that happens to equal an ID is not taken as an
                                     // object.
-                                    if (num == indexNode.Size)
+                                    if (sizeField == indexNode.Size)
                                     {
-                                        lostObj obj2 = default(lostObj);
+                                        lostObj foundObj = default(lostObj);
                                         // The first offset found for an ID becomes the object's
                                         // main offset, and every later match for the same ID is
                                         // collected in childOffsets.
-                                        if (dictionary.TryGetValue((long)p_AlistObj[num5], out obj2))
+                                        if (dictionary.TryGetValue((long)p_AlistObj[idIndex], out foundObj))
                                         {
-                                            if (obj2.childOffsets == null)
+                                            if (foundObj.childOffsets == null)
                                             {
-                                                obj2.childOffsets = new ArrayList();
+                                                foundObj.childOffsets = new ArrayList();
                                             }
                                             // The absolute file offset of a match is the stream
                                             // position after the read, minus the buffer length,
                                             // plus the index inside the buffer. For example,
                                             // position 300000 after reading 100000 bytes with a
                                             // match at index 40 gives offset 200040.
-                                            obj2.childOffsets.Add((PSTReaderManager.m_fileStream.Position - buffer.Length) + num4);
+                                            foundObj.childOffsets.Add((PSTReaderManager.m_fileStream.Position - buffer.Length) + bufferIndex);
                                         }
                                         else
                                         {
-                                            obj2.offset = (PSTReaderManager.m_fileStream.Position - buffer.Length) + num4;
-                                            dictionary.Add((long)p_AlistObj[num5], obj2);
+                                            foundObj.offset = (PSTReaderManager.m_fileStream.Position - buffer.Length) + bufferIndex;
+                                            dictionary.Add((long)p_AlistObj[idIndex], foundObj);
                                         }
                                         break;
                                     }
@@ -646,41 +630,41 @@ namespace PrinoVex.Recovery.Email
                 }
                 PSTReaderManager.m_objLogFile.Info("findObjectsWithID: File scanned successfully");
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
-                PSTReaderManager.m_objLogFile.Fatal("findObjectsWithID: Exception scanning file; Exception 2: " + exception2.Message);
+                PSTReaderManager.m_objLogFile.Fatal("findObjectsWithID: Exception scanning file; Exception 2: " + ex.Message);
             }
             if (Directory.Exists(@"c:\Prinovex-Debug-Point-AddressBook"))
             {
                 try
                 {
-                    FileInfo info = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\findObjectsWithID.csv");
-                    StreamWriter writer = info.CreateText();
-                    writer.WriteLine("offset");
-                    Dictionary<long, lostObj>.Enumerator enumerator2 = dictionary.GetEnumerator();
+                    FileInfo csvInfo = new FileInfo(@"c:\Prinovex-Debug-Point-AddressBook\findObjectsWithID.csv");
+                    StreamWriter csvWriter = csvInfo.CreateText();
+                    csvWriter.WriteLine("offset");
+                    Dictionary<long, lostObj>.Enumerator lostObjEnumerator = dictionary.GetEnumerator();
                     try
                     {
-                        while (enumerator2.MoveNext())
+                        while (lostObjEnumerator.MoveNext())
                         {
-                            KeyValuePair<long, lostObj> current = enumerator2.Current;
-                            writer.WriteLine("{0}", current.Value.offset);
+                            KeyValuePair<long, lostObj> current = lostObjEnumerator.Current;
+                            csvWriter.WriteLine("{0}", current.Value.offset);
                             if (current.Value.childOffsets != null)
                             {
-                                enumerator = current.Value.childOffsets.GetEnumerator();
+                                offsetEnumerator = current.Value.childOffsets.GetEnumerator();
                                 try
                                 {
-                                    while (enumerator.MoveNext())
+                                    while (offsetEnumerator.MoveNext())
                                     {
-                                        long num7 = (long)enumerator.Current;
-                                        writer.Write("{0}", num7);
+                                        long childOffset = (long)offsetEnumerator.Current;
+                                        csvWriter.Write("{0}", childOffset);
                                     }
                                 }
                                 finally
                                 {
-                                    IDisposable disposable = enumerator as IDisposable;
-                                    if (disposable != null)
+                                    IDisposable offsetDisposable = offsetEnumerator as IDisposable;
+                                    if (offsetDisposable != null)
                                     {
-                                        disposable.Dispose();
+                                        offsetDisposable.Dispose();
                                     }
                                 }
                             }
@@ -688,11 +672,11 @@ namespace PrinoVex.Recovery.Email
                     }
                     finally
                     {
-                        enumerator2.Dispose();
+                        lostObjEnumerator.Dispose();
                     }
-                    writer.Close();
-                    writer = null;
-                    info = null;
+                    csvWriter.Close();
+                    csvWriter = null;
+                    csvInfo = null;
                 }
                 catch (Exception)
                 {
@@ -716,9 +700,9 @@ namespace PrinoVex.Recovery.Email
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             TextReader reader = new StreamReader(xmlFileName);
-            T local2 = (T)serializer.Deserialize(reader);
+            T result = (T)serializer.Deserialize(reader);
             reader.Close();
-            return local2;
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -800,13 +784,13 @@ namespace PrinoVex.Recovery.Email
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void addMissingRootFolder()
         {
-            if (!this.m_allFolderIDList.Contains(290L))
+            if (!this.m_allFolderIDList.Contains((long)SpecialNIDs.NID_ROOT_FOLDER))
             {
-                this.m_allFolderIDList.Add(290L);
+                this.m_allFolderIDList.Add((long)SpecialNIDs.NID_ROOT_FOLDER);
             }
-            if (!this.m_allFolderIDList.Contains(0x8022L))
+            if (!this.m_allFolderIDList.Contains((long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER))
             {
-                this.m_allFolderIDList.Add(0x8022L);
+                this.m_allFolderIDList.Add((long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER);
             }
             if (this.m_allFolderIDList.Contains(0x20A2L) || this.m_allFolderIDList.Contains(0x2142L))
             {
