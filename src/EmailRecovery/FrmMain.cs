@@ -382,7 +382,7 @@ namespace EmailRecovery
                         // by its folder and parent ID pair. This allows for files where names are
                         // missing or damaged.
                         if (pTmpFolderObj.Name == "Top of Personal Folders" || 
-                            (pTmpFolderObj.FolderID == 32802 && pTmpFolderObj.ParentID == 290))
+                            (pTmpFolderObj.FolderID == (long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER && pTmpFolderObj.ParentID == (long)SpecialNIDs.NID_ROOT_FOLDER))
                         {
                             pTopOfPersonalFolderObj = pTmpFolderObj;
                             break;
@@ -390,7 +390,7 @@ namespace EmailRecovery
                         // A mailbox root matched by name or ID pair is searched next for its
                         // IPM_SUBTREE child. That child becomes the displayed root.
                         if ((pTmpFolderObj.Name == "Root - Mailbox")||
-                            (pTmpFolderObj.FolderID == 8354 && pTmpFolderObj.ParentID == 290))
+                            (pTmpFolderObj.FolderID == 8354 && pTmpFolderObj.ParentID == (long)SpecialNIDs.NID_ROOT_FOLDER))
                         {
                             pRootMailboxFolderObj = pTmpFolderObj;
                             break;

@@ -322,7 +322,7 @@ namespace PrinoVex.Recovery.Email
                     // Folder 290 is the one ID whose own row is skipped when it lists itself as
                     // its parent. Without this it would become its own subfolder and any walk down
                     // the tree would loop forever.
-                    if ((m_FolderID == 290) && ((long.Parse((string)rows[i]["Folder ID"]) == 290)))
+                    if ((m_FolderID == (long)SpecialNIDs.NID_ROOT_FOLDER) && ((long.Parse((string)rows[i]["Folder ID"]) == (long)SpecialNIDs.NID_ROOT_FOLDER)))
                     {
                         continue;
                     }

@@ -569,7 +569,7 @@ namespace PrinoVex.Recovery.Email
                         // Folder ID 290 is treated as the root. It gets the fixed name and path
                         // "IPMRoot" and is never marked deleted, and every other path is built
                         // from it.
-                        if (llFolderID == 290)
+                        if (llFolderID == (long)SpecialNIDs.NID_ROOT_FOLDER)
                         {
                             sortedRows[i]["3001"] = "IPMRoot";
                             sortedRows[i]["Absolute Path"] = "IPMRoot";

@@ -546,7 +546,7 @@ namespace PrinoVex.Recovery.Email
 
                     try
                     {
-                        if ((((long)m_arrIndexMarkLst[i] - 496) >= 0) && ((long)m_arrIndexMarkLst[i] + 16 <= m_fileStream.Length))
+                        if ((((long)m_arrIndexMarkLst[i] - PageTrailerOffset) >= 0) && ((long)m_arrIndexMarkLst[i] + 16 <= m_fileStream.Length))
                             m_fileStream.Position = (long)m_arrIndexMarkLst[i] - 8;
                         else
                         {
@@ -604,14 +604,14 @@ namespace PrinoVex.Recovery.Email
 
                         IntNodeCRC = m_BinaryReader.ReadInt32();
                         CurIndexNode = new BTreeIndexNode();
-                        m_fileStream.Position = (long)m_arrIndexMarkLst[i] - 496;
+                        m_fileStream.Position = (long)m_arrIndexMarkLst[i] - PageTrailerOffset;
                         CurIndexNode.FileOffset = m_fileStream.Position;
                         CurIndexNode.Level = IntEntireVal;
                         CurIndexNode.ItemCount = IntL1;
                         CurIndexNode.NodeCRC = IntNodeCRC;
                         CurIndexNode.Childs = new ArrayList();
                         CurIndexNode.Data = m_BinaryReader.ReadBytes(512);
-                        m_fileStream.Position = (long)m_arrIndexMarkLst[i] - 496; // back to index start
+                        m_fileStream.Position = (long)m_arrIndexMarkLst[i] - PageTrailerOffset; // back to index start
 
 
                         readIndexLeafNode(m_uniqueIndexDictList, CurIndexNode, m_BinaryReader, m_fileStream);

@@ -1605,7 +1605,7 @@ namespace PrinoVex.Recovery.PST
                         // The top folder is recognised either by name or by this folder and parent
                         // ID pair. The first match ends the loop, so a mailbox root found earlier
                         // takes its place.
-                        if (folderObj.Name == "Top of Personal Folders" || (folderObj.FolderID == 0x8022 && folderObj.ParentID == 290))
+                        if (folderObj.Name == "Top of Personal Folders" || (folderObj.FolderID == (long)SpecialNIDs.NID_IPM_SUBTREE_FOLDER && folderObj.ParentID == (long)SpecialNIDs.NID_ROOT_FOLDER))
                         {
                             topPersonalFolder = folderObj;
                             break;
@@ -1614,7 +1614,7 @@ namespace PrinoVex.Recovery.PST
 
                     if (folderObj != null)
                     {
-                        if (folderObj.Name == "Root - Mailbox" || (folderObj.FolderID == 0x20A2 && folderObj.ParentID == 290))
+                        if (folderObj.Name == "Root - Mailbox" || (folderObj.FolderID == 0x20A2 && folderObj.ParentID == (long)SpecialNIDs.NID_ROOT_FOLDER))
                         {
                             topFolder = folderObj;
                             break;
