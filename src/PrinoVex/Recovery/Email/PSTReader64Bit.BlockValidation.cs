@@ -126,13 +126,13 @@ namespace PrinoVex.Recovery.Email
                         // 64-byte units that holds the data plus 16 bytes. For 40 bytes, (40 + 16)
                         // / 64 = 0 with a remainder, so 1 unit gives 1 * 64 - 16 = 48. The 16-bit
                         // length is read at 48 and the 64-bit id at 56.
-                        long nBlocks = (long)((BlkIndCounter + 16) / 0x40);
+                        long nBlocks = (BlkIndCounter + 16) / 0x40;
                         // This rounds up only when there is a remainder. When data + 16 is an
                         // exact multiple of 64, no extra unit is added, so the trailer lands right
                         // after the data.
-                        int mod = ((BlkIndCounter + 16L) % (long)0x40) != (long)0 ? (int)1 : (int)0;
+                        int mod = ((BlkIndCounter + 16L) % 0x40) != 0 ? 1 : 0;
                         markerFinalCount = (int)(nBlocks + mod);
-                        markerFinalCount = ((int)markerFinalCount) * 0x40 - 16;
+                        markerFinalCount = markerFinalCount * 0x40 - 16;
                         blkStream.Position = markerFinalCount;
                         IndCountEx = binReadBlkData.ReadInt16();
                         #region SI Block Validation
@@ -304,10 +304,10 @@ namespace PrinoVex.Recovery.Email
                         #endregion SL Block Validation
 
                         BlkIndCounter = indCounter;
-                        long nBlocks = (long)((BlkIndCounter + 16) / 0x40);
-                        int mod = ((BlkIndCounter + 16L) % (long)0x40) != (long)0 ? (int)1 : (int)0;
+                        long nBlocks = (BlkIndCounter + 16) / 0x40;
+                        int mod = ((BlkIndCounter + 16L) % 0x40) != 0 ? 1 : 0;
                         markerFinalCount = (int)(nBlocks + mod); 
-                        markerFinalCount = ((int)markerFinalCount) * 0x40 - 16; 
+                        markerFinalCount = markerFinalCount * 0x40 - 16; 
                         blkStream.Position = markerFinalCount;
                         IndCountEx = binReadBlkData.ReadInt16();
                         #region SL Block Validation
@@ -468,10 +468,10 @@ namespace PrinoVex.Recovery.Email
                         #endregion XX Block Validation
 
                         BlkIndCounter = indCounter;
-                        long nBlocks = (long)((BlkIndCounter + 16) / 0x40);
-                        int mod = ((BlkIndCounter + 16L) % (long)0x40) != (long)0 ? (int)1 : (int)0;
+                        long nBlocks = (BlkIndCounter + 16) / 0x40;
+                        int mod = ((BlkIndCounter + 16L) % 0x40) != 0 ? 1 : 0;
                         markerFinalCount = (int)(nBlocks + mod);
-                        markerFinalCount = ((int)markerFinalCount) * 0x40 - 16;
+                        markerFinalCount = markerFinalCount * 0x40 - 16;
                         blkStream.Position = markerFinalCount;
                         IndCountEx = binReadBlkData.ReadInt16();
                         #region XX Block Validation
@@ -634,10 +634,10 @@ namespace PrinoVex.Recovery.Email
                         #endregion XBlock Validation
 
                         BlkIndCounter = indCounter;
-                        long nBlocks = (long)((BlkIndCounter + 16) / 0x40);
-                        int mod = ((BlkIndCounter + 16L) % (long)0x40) != (long)0 ? (int)1 : (int)0;
+                        long nBlocks = (BlkIndCounter + 16) / 0x40;
+                        int mod = ((BlkIndCounter + 16L) % 0x40) != 0 ? 1 : 0;
                         markerFinalCount = (int)(nBlocks + mod);
-                        markerFinalCount = ((int)markerFinalCount) * 0x40 - 16; 
+                        markerFinalCount = markerFinalCount * 0x40 - 16; 
                         blkStream.Position = markerFinalCount;
                         IndCountEx = binReadBlkData.ReadInt16();
                         #region XBlock Validation
