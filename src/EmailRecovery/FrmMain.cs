@@ -874,6 +874,7 @@ namespace EmailRecovery
             try
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ScanBinder();
                 // FileShare.None keeps other processes from opening the scan file while it is
                 // being read.
                 s = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);

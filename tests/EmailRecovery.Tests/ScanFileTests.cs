@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using PrinoVex.Recovery.Email;
@@ -20,6 +22,22 @@ namespace EmailRecovery.Tests
     public class ScanFileTests
     {
         static readonly string Sor = Path.Combine(Path.GetTempPath(), "scan-test.sor");
+
+        /// <summary>A serializable object that no saved scan holds; it notes when a stream makes one.</summary>
+        [Serializable]
+        public class Stranger : IDeserializationCallback
+        {
+            public static bool Made;
+            public void OnDeserialization(object sender) { Made = true; }
+        }
+
+        /// <summary>Writes a file that looks like a saved scan up to the given objects.</summary>
+        static void WriteScanOf(params object[] graphs)
+        {
+            using (FileStream file = File.Create(Sor))
+                foreach (object graph in graphs)
+                    new BinaryFormatter().Serialize(file, graph);
+        }
 
         static string Shown(TreeNodeCollection nodes, Func<TreeNode, string> items)
         {
@@ -55,6 +73,12 @@ namespace EmailRecovery.Tests
                 run.Form.closeToolStripMenuItem_Click(run.Form.Menu_OpenScan, EventArgs.Empty);
                 Assert.Null(run.Call("loadScan", Path.Combine(TestData.Dir, "mailing-list.pst")));
                 Assert.Equal("Selected file is not a saved scan, or its OST file is missing.", run.Messages.Last());
+
+                // An object of another kind in the scan's place is refused before it is made.
+                WriteScanOf(new Stranger());
+                Assert.Null(run.Call("loadScan", Sor));
+                Assert.Equal("Selected file is not a saved scan, or its OST file is missing.", run.Messages.Last());
+                Assert.False(Stranger.Made);
             });
             File.Delete(Sor);
         }
@@ -67,11 +91,12 @@ namespace EmailRecovery.Tests
             {
                 domain.DoCallBack(PstWindowJob);
                 string[] seen = (string[])domain.GetData("seen");
-                Assert.True(seen.Length == 3, string.Join("\n", seen));
+                Assert.True(seen.Length == 4, string.Join("\n", seen));
                 Assert.Contains("Top of Personal Folders\\dev_age_apache_org: 10 [I] Usage of containment op", seen[0]);
                 Assert.EndsWith("\nPrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", seen[0]);
                 Assert.Equal(seen[0], seen[1]);
                 Assert.Equal("Selected file is not a saved scan, or its PST file is missing.", seen[2]);
+                Assert.Equal("Selected file is not a saved scan, or its PST file is missing. False", seen[3]);
             }
             finally
             {
@@ -102,9 +127,10 @@ namespace EmailRecovery.Tests
                     PstForm form = new PstForm();
                     form.Show();
                     Func<string, object[], object> call = (name, args) => typeof(PstForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+                    Func<MainControl> current = () => (MainControl)typeof(PstForm).GetField("m_objMainCntrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                     Func<string> shown = () =>
                     {
-                        MainControl view = (MainControl)typeof(PstForm).GetField("m_objMainCntrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        MainControl view = current();
                         view.folderTree.SelectedNode = view.folderTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "dev_age_apache_org");
                         Until(() => view.contentGrid.RowCount == 10 && !view.contentGrid.Columns["MessageID"].Visible);
                         view.contentGrid.CurrentCell = view.contentGrid.Rows[4].Cells[1];
@@ -120,10 +146,18 @@ namespace EmailRecovery.Tests
                     form.closeToolStripMenuItem_Click(form.mainToolBar.Items["Menu_Close"], EventArgs.Empty);
                     MainControl.pstReaderGenericObj.Close();
 
+                    // A node of the empty view, chosen before the scan is opened, holds no folder;
+                    // the folders chosen after it still fill the grid.
+                    MainControl empty = current();
+                    empty.folderTree.SelectedNode = empty.folderTree.Nodes[0].Nodes[0];
+                    var loader = (System.ComponentModel.BackgroundWorker)typeof(MainControl).GetField("loadGridThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(empty);
+                    Until(() => !loader.IsBusy);
                     call("loadScan", new object[] { Sor });
                     string reopened = shown();
                     form.closeToolStripMenuItem_Click(form.mainToolBar.Items["Menu_Close"], EventArgs.Empty);
-                    seen = new[] { scanned, reopened, call("loadScan", new object[] { pst }) == null ? alerts.Last() : "loaded" };
+                    string refused = call("loadScan", new object[] { pst }) == null ? alerts.Last() : "loaded";
+                    WriteScanOf(1, new Stranger());
+                    seen = new[] { scanned, reopened, refused, call("loadScan", new object[] { Sor }) == null ? alerts.Last() + " " + Stranger.Made : "loaded" };
                     form.Dispose();
                 }
                 catch (Exception ex)

@@ -6,6 +6,7 @@ namespace PrinoVex.Recovery.Email
     using System.Data;
     using System.IO;
     using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using System.Xml.Serialization;
@@ -755,6 +756,7 @@ namespace PrinoVex.Recovery.Email
         public static PSTReader64Bit deserializeAll(Stream stream)
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ScanBinder();
             PSTReader64Bit readerObj = (PSTReader64Bit)formatter.Deserialize(stream);
             object[] fileInfo = (object[])formatter.Deserialize(stream);
             if (m_fileStream != null)
@@ -803,6 +805,36 @@ namespace PrinoVex.Recovery.Email
                     this.m_allFolderIDList.Add(0x2142L);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Lets a saved scan name only the types its writers put in it: primitives, this program's own,
+    /// and the collections and DataTable that hold them. Any other type throws before it is made, so
+    /// a scan file from elsewhere cannot create objects of its choice.
+    /// </summary>
+    internal sealed class ScanBinder : SerializationBinder
+    {
+        private static readonly string[] m_arrAllowedTypes = { "System.Collections.ArrayList", "System.Version", "System.Data.DataTable",
+            "System.Collections.Generic.Dictionary`2", "System.Collections.Generic.KeyValuePair`2", "System.Collections.Generic.GenericEqualityComparer`1" };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName, true);
+            if (!isAllowed(type))
+                throw new SerializationException("A saved scan does not hold " + typeName + ".");
+            return type;
+        }
+
+        private static bool isAllowed(Type type)
+        {
+            foreach (Type argument in type.GetGenericArguments())
+            {
+                if (!isAllowed(argument))
+                    return false;
+            }
+            Type definition = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+            return definition.IsPrimitive || definition.Assembly == typeof(ScanBinder).Assembly || Array.IndexOf(m_arrAllowedTypes, definition.FullName) != -1;
         }
     }
 }

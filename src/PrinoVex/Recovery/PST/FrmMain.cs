@@ -670,6 +670,7 @@ public partial class FrmMain : Form
 
 
             BinaryFormatter deserializer = new BinaryFormatter();
+            deserializer.Binder = new ScanBinder();
             openFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
             int iKeyInfo = (int)deserializer.Deserialize(openFileStream);
             lObj = PSTReader64Bit.deserializeAll(openFileStream);

@@ -1878,7 +1878,7 @@ namespace PrinoVex.Recovery.PST
             try
             {
                 // This flag blocks a new load while the grid is being filled. populateDataTable
-                // clears it on every return except an exception.
+                // clears it on every return, an exception included.
                 if (m_bPopulatingItems)
                 {
                     return;
@@ -1898,11 +1898,17 @@ namespace PrinoVex.Recovery.PST
                 }
                    
                
-                // A selection made while the loader is busy is not loaded; the grid keeps the
-                // earlier folder.
+                // A selection made while the loader is busy is not loaded, and the flag is
+                // cleared so that the next selection is. The grid lets go of its table before the
+                // loader clears it off the window's thread.
                 if (!loadGridThread.IsBusy)
                 {
+                    contentGrid.DataSource = null;
                     loadGridThread.RunWorkerAsync(tempNode);
+                }
+                else
+                {
+                    m_bPopulatingItems = false;
                 }
             }
             catch (Exception ex)
@@ -2222,8 +2228,11 @@ namespace PrinoVex.Recovery.PST
                 return true;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.Fatal(ex.Message);
+                m_objLogFile.Fatal(ex.StackTrace);
+                m_bPopulatingItems = false;
                 return false;
             }
         }
@@ -2429,7 +2438,7 @@ namespace PrinoVex.Recovery.PST
             try
             {
                 // The table is bound only when populateDataTable succeeded. On failure the grid
-                // keeps its earlier data source.
+                // stays without a data source.
                 if (m_bDataExists)
                 {
                     contentGrid.DataSource = m_objDataTable;
