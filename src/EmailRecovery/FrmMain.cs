@@ -782,11 +782,8 @@ namespace EmailRecovery
                     {
                         isChecked = true;
                     }
-
-                    // A child with children replaces the flag with the result for its subtree. If
-                    // the child is checked but none of its descendants are, the earlier true is
-                    // overwritten with false.
-                    if (node.Nodes[iCounter].Nodes.Count > 0)
+                    // An unchecked child with children gives the result for its subtree.
+                    else if (node.Nodes[iCounter].Nodes.Count > 0)
                     {
                         isChecked = checkAnySelectedNode(node.Nodes[iCounter]);
                     }

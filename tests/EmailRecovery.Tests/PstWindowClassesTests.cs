@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using PrinoVex.Recovery.PST;
 using Xunit;
@@ -23,6 +24,18 @@ namespace EmailRecovery.Tests
                 Find<Button>(form, "btnOK").PerformClick();
                 Assert.Equal("/tmp/out|MSG|Subject", sent);
             }
+        }
+
+        [Fact]
+        public void BothWindowsFindACheckedFolderWhoseOwnSubfoldersAreUnchecked()
+        {
+            TreeNode top = new TreeNode("Top of Personal Folders"), parent = top.Nodes.Add("Inbox"), folder = parent.Nodes.Add("Projects");
+            folder.Nodes.Add("Old");
+            folder.Checked = true;
+            Assert.True(MainControl.checkAnySelectedNode(top));
+            Assert.True((bool)typeof(EmailRecovery.FrmMain).GetMethod("checkAnySelectedNode", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { top }));
+            folder.Checked = false;
+            Assert.False(MainControl.checkAnySelectedNode(top));
         }
 
         [Fact]

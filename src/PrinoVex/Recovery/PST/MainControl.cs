@@ -2256,7 +2256,7 @@ namespace PrinoVex.Recovery.PST
                     {
                         flag = true;
                     }
-                    if (node.Nodes[num].Nodes.Count > 0)
+                    else if (node.Nodes[num].Nodes.Count > 0)
                     {
                         flag = checkAnySelectedNode(node.Nodes[num]);
                     }
