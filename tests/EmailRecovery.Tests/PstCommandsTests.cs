@@ -19,6 +19,8 @@ namespace EmailRecovery.Tests
     {
         /// <summary>Destination of the conversions: the same in every domain of this test run.</summary>
         static readonly string Out = Path.Combine(Path.GetTempPath(), "pst-commands-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+        /// <summary>A file, under which no destination folder can be made.</summary>
+        static readonly string Blocked = Out + ".file";
 
         /// <summary>Acts on the dialog a command is about to open as soon as it is up, ahead of the helper's answer.</summary>
         static void OnDialog(Control owner, Func<Form, bool> which, Action<Form> act)
@@ -54,6 +56,7 @@ namespace EmailRecovery.Tests
         public void SaveAsConvertsTheFoldersShowingProgressWhileTheFullVersionCommandsOnlyAskForTheUpgrade()
         {
             Directory.CreateDirectory(Out);
+            File.WriteAllText(Blocked, "");
             string[] seen = Run("PRINOVEX", (form, alerts) =>
             {
                 Open(form, alerts, Pst("mailing-list.pst"));
@@ -66,6 +69,12 @@ namespace EmailRecovery.Tests
                 var lines = new List<string> { (alerts.Count - before) + " " + alerts.Last(), form.Text, Status(form) };
                 var statuses = new List<string>();
                 View(form).Status += (s, e) => statuses.Add(e.StatusPercent + " " + e.StrStatus);
+                // A destination below a file cannot be made: nothing is converted, and no success is told.
+                before = alerts.Count;
+                SaveAs(form, "EML", Blocked);
+                Until(() => statuses.Contains("0 Ready"));
+                lines.AddRange(alerts.Skip(before).Where(a => a != "Save Options"));
+                statuses.Clear();
                 before = alerts.Count;
                 SaveAs(form, "EML", Out);
                 Until(() => statuses.Contains("0 Ready"));
@@ -73,9 +82,10 @@ namespace EmailRecovery.Tests
             });
             string[] written = Directory.GetFiles(Out, "*", SearchOption.AllDirectories).Select(f => f.Substring(Out.Length + 1)).ToArray();
             Directory.Delete(Out, true);
+            File.Delete(Blocked);
 
             Assert.Equal(new[] { "10 You are currently using the demo version of the product. Please upgrade to full version by clicking the Buy button from menu.",
-                "PrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", "Ready",
+                "PrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", "Ready", "The destination folder could not be created.",
                 "Conversion done successfully.",
                 "0 Converting...", "33 Converting...", "67 Converting...", "100 Conversion done successfully.", "0 Ready",
                 "PrinoVex PST Recovery 1.0 - Demo Version (mailing-list.pst)", "Ready" }, seen);

@@ -979,8 +979,14 @@ namespace PrinoVex.Recovery.PST
             disableAllControls();
 
             // CreatePath returns null when the destination or the file name is empty, or when the
-            // folder cannot be created.
+            // folder cannot be created; nothing is converted then.
             f_strDestPath = CreatePath(f_strDestPath, m_strFilePath);
+            if (f_strDestPath == null)
+            {
+                Util.ShowAlert(Company_Name, Settings.GetSettingValue("AppName"), "The destination folder could not be created.", Choice.OK, IconType.INFORMATION);
+                f_blnResultFlag = false;
+                return;
+            }
 
 
            
