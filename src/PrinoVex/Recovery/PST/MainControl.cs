@@ -757,13 +757,16 @@ namespace PrinoVex.Recovery.PST
                             //Replace Image with attachment file path with which it was saved
                             String Temp_strSearchValue = "<IMG SRC=\"";
                             // The match is case-sensitive and matches only the exact text `<IMG
-                            // SRC="`. Each match gets the local Images folder path placed in front
-                            // of its source.
+                            // SRC="`. Each match but a "cid:" one gets the local Images folder path
+                            // placed in front of its source.
                             if (p_objPreviewDetails.HTMLBody != null && p_objPreviewDetails.HTMLBody.IndexOf(Temp_strSearchValue) != -1)
                             {
                                 srb = new StringBuilder(p_objPreviewDetails.HTMLBody);
                                 String Temp_strReplaceValue = Temp_strSearchValue + strImageFolderPath;
                                 srb.Replace(Temp_strSearchValue, Temp_strReplaceValue);
+                                // A "cid:" source keeps no folder in front: the attachment's own
+                                // path takes its place below.
+                                srb.Replace(Temp_strReplaceValue + "cid:", Temp_strSearchValue + "cid:");
                                 p_objPreviewDetails.HTMLBody = srb.ToString();
                             }
 
