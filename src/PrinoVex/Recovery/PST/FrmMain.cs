@@ -892,6 +892,8 @@ public partial class FrmMain : Form
             {
                 m_iSelectedOption = 3;
                 disableAllControls();
+                // The checked folders go to the chosen folder under Save As's first naming convention.
+                m_objMainCntrl.RecoverAs("EML", saveDlg.SelectedPath, "Subject");
             }
             else
             {
@@ -947,6 +949,8 @@ public partial class FrmMain : Form
             {
                 m_iSelectedOption = 4;
                 disableAllControls();
+                // The checked folders go to the chosen folder under Save As's first naming convention.
+                m_objMainCntrl.RecoverAs("MSG", saveDlg.SelectedPath, "Subject");
             }
             else
             {
