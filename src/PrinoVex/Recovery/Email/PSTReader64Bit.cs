@@ -224,13 +224,12 @@ namespace PrinoVex.Recovery.Email
                     m_OnItemFound(35,0);
                 }
 
-                // Only the single descriptor with this id is read here, not every entry in the
-                // dictionary.
-                retVal = m_uniqueDescDictList.TryGetValue(2097188, out descObj);
-                if (retVal == true)
+                // Every descriptor in the dictionary is read and added as a row of the mail table.
+                foreach (KeyValuePair<long, BTreeDescLeafNode> descOb in m_uniqueDescDictList)
                 {
                     try
                     {
+                        descObj = descOb.Value;
                         iItemType = 0;
                         lDescID = descObj.DescID;
                         lListID = descObj.ListID;
@@ -251,7 +250,7 @@ namespace PrinoVex.Recovery.Email
                             readListBlock(ref iPos, ref indexListObj, ref contItemObj);
                         }
                         //AddRow in data Table
-                        this.addRowToTable(ref contItemObj, iItemType, new DataTable());
+                        this.addRowToTable(ref contItemObj, iItemType, m_dTblEmail);
                         // Page bytes are dropped after the row is added, so the item does not keep
                         // the raw file data in memory.
                         contItemObj.ByteArrPages = null;
